@@ -1,0 +1,39 @@
+// TEMPORARY skeletons so the program compiles while the real classes are written. Each issue's
+// work deletes its own entries from this file; the file must be gone before the end.
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Dune_Explorer_2
+{
+    // issue 4
+    public static class QuadDistort
+    {
+        public static Bitmap Distort(Bitmap source, Point topLeft, Point topRight, Point bottomLeft, Point bottomRight) { return (Bitmap)source.Clone(); }
+    }
+    // issue 3
+    public class frmAPropos : Form { }
+    // issue 7
+    public class frmEditSynopsis : Form
+    {
+        public Synopsis synopsis;
+        public frmEditSynopsis(Synopsis s) { synopsis = s; }
+    }
+    // issue 6
+    public class frmRenameFolder : Form
+    {
+        public string FolderName;
+        public frmRenameFolder(string currentName) { FolderName = currentName; }
+    }
+    // issue 6
+    public class frmMassUpdateTemplate : Form
+    {
+        public string selectedIconTemplate, selectedSynopsisTemplate;
+        public frmMain.TemplateMassUpdateType updateType;
+        public frmMassUpdateTemplate(string folderPath, IconTemplate icon, TemplateSynopsis syno) { }
+    }
+    // issue 8
+    public class frmAutoGenerate : Form
+    {
+        public frmAutoGenerate(string rootFolder, System.Collections.Specialized.StringCollection providers, IconTemplate icon, TemplateSynopsis syno, ImageList images) { }
+    }
+}
