@@ -31,9 +31,4 @@ namespace Dune_Explorer_2
         public frmMain.TemplateMassUpdateType updateType;
         public frmMassUpdateTemplate(string folderPath, IconTemplate icon, TemplateSynopsis syno) { }
     }
-    // issue 8
-    public class frmAutoGenerate : Form
-    {
-        public frmAutoGenerate(string rootFolder, System.Collections.Specialized.StringCollection providers, IconTemplate icon, TemplateSynopsis syno, ImageList images) { }
-    }
 }
