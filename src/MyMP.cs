@@ -693,7 +693,7 @@ namespace Dune_Explorer_2
             // prefixed with the local time.
             if (oConfig.Debug)
             {
-                sText = string.Format("{1:yyyy-MM-dd HH:mm:ss} - {0}", sText, DateTime.Now);
+                sText = string.Format("{1:yyyy-MM-dd HH:mm:ss} - {0}{2}", sText, DateTime.Now, Environment.NewLine);
                 FileSystem.WriteAllText(s_DebugFile, sText, true);
             }
         }

@@ -151,15 +151,14 @@ namespace Dune_Explorer_2
         }
 
         /// <summary>
-        /// The dot is swapped for a comma before the numeric check, so "7.5" is read as 7,5 on a
-        /// comma-decimal culture. With a ratio of 2 that gives 15. Text that is not numeric yields
-        /// "0".
+        /// A dot or a comma is read as the culture's decimal mark, so "7.5" and "7,5" both give 15
+        /// with a ratio of 2. Text that is not numeric yields "0".
         /// </summary>
         public static string TransformRating(string sRating, float iRatio)
         {
             string sReturn = "0";
 
-            sRating = sRating.Replace(".", ",");
+            sRating = sRating.Replace(",", ".").Replace(".", System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
 
             if (Information.IsNumeric(sRating))
             {
