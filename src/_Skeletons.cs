@@ -5,11 +5,6 @@ using System.Windows.Forms;
 
 namespace Dune_Explorer_2
 {
-    // issue 4
-    public static class QuadDistort
-    {
-        public static Bitmap Distort(Bitmap source, Point topLeft, Point topRight, Point bottomLeft, Point bottomRight) { return (Bitmap)source.Clone(); }
-    }
     // issue 3
     public class frmAPropos : Form { }
     // issue 7
