@@ -440,6 +440,9 @@ namespace Dune_Explorer_2
                mviTree.rootPath.Substring(0, mviTree.rootPath.Length - 1) :
                mviTree.rootPath);
 
+            // Under Mono, Expand on this worker thread would create the tree's window and wait for
+            // it forever; while an update is open it only marks the nodes.
+            tvwSubDirSkin.BeginUpdate();
             AddContentToTreeNode(mviTree.rootFolders, rootNode);
 
             return tvwSubDirSkin;
