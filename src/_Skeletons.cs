@@ -10,8 +10,6 @@ namespace Dune_Explorer_2
     {
         public static Bitmap Distort(Bitmap source, Point topLeft, Point topRight, Point bottomLeft, Point bottomRight) { return (Bitmap)source.Clone(); }
     }
-    // issue 3
-    public class frmAPropos : Form { }
     // issue 7
     public class frmEditSynopsis : Form
     {
