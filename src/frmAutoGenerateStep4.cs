@@ -432,6 +432,7 @@ namespace Dune_Explorer_2
         {
             TreeView tvwSubDirSkin = new TreeView();
             tvwSubDirSkin.HideSelection = false;
+            tvwSubDirSkin.PathSeparator = Path.DirectorySeparatorChar.ToString();
             tvwSubDirSkin.ImageList = imageListTreeview;
 
             // A trailing backslash is dropped from the root label, so "D:\Movies\" becomes

@@ -69,6 +69,7 @@ namespace Dune_Explorer_2
         public frmMain()
         {
             InitializeComponent();
+            treeViewMovie.PathSeparator = Path.DirectorySeparatorChar.ToString();
             try
             {
                 resources = new System.Resources.ResourceManager("Dune_Explorer_2.Forms.Messages", System.Reflection.Assembly.GetExecutingAssembly());
@@ -205,8 +206,9 @@ namespace Dune_Explorer_2
             treeViewMovie.Nodes.Clear();
 
             // A trailing backslash is trimmed. For example, "D:\" becomes "D:". TreeNode.FullPath
-            // joins nodes with "\", so FullPath then gives valid paths such as "D:\Movies", and it
-            // is used as a disk path throughout.
+            // joins nodes with the tree's PathSeparator, the system's directory separator, so
+            // FullPath then gives valid paths such as "D:\Movies", and it is used as a disk path
+            // throughout.
             TreeNode tmpNode = treeViewMovie.Nodes.Add((mviTree.rootPath.EndsWith(@"\")) ?
                                                         mviTree.rootPath.Substring(0, mviTree.rootPath.Length-1) :
                                                             mviTree.rootPath);
