@@ -5,8 +5,6 @@ using System.Windows.Forms;
 
 namespace Dune_Explorer_2
 {
-    // issue 3
-    public class frmAPropos : Form { }
     // issue 7
     public class frmEditSynopsis : Form
     {
