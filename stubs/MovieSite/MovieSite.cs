@@ -103,12 +103,13 @@ namespace MovieSite
                 }
                 response.ContentLength64 = body.Length;
                 response.OutputStream.Write(body, 0, body.Length);
+                response.Close();
             }
             catch (Exception)
             {
-                response.StatusCode = 500;
+                // The client went away before the whole answer was sent (a link check may close early).
+                response.Abort();
             }
-            response.Close();
         }
 
         static Film FilmById(string id)
