@@ -12,12 +12,6 @@ namespace Dune_Explorer_2
     }
     // issue 3
     public class frmAPropos : Form { }
-    // issue 7
-    public class frmEditSynopsis : Form
-    {
-        public Synopsis synopsis;
-        public frmEditSynopsis(Synopsis s) { synopsis = s; }
-    }
     // issue 6
     public class frmRenameFolder : Form
     {
