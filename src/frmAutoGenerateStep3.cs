@@ -323,6 +323,7 @@ namespace Dune_Explorer_2
             chkIgnoreParenthesis.Checked = Properties.Settings.Default.UserIgnoreParenthesis;
             chkHideDuneInterface.Checked = Properties.Settings.Default.UserHideDuneInterface;
             chkShowCaptions.Checked = Properties.Settings.Default.UserShowCaptions;
+            chkSaveSynoInfo.Checked = Properties.Settings.Default.UserSaveSynoInfo;
 
             // Only 200 and 300 are recognised; any other stored size keeps the designer default of
             // 300.

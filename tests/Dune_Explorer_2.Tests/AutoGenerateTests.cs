@@ -1,0 +1,125 @@
+using System;
+using System.Collections.Specialized;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using Dune_Explorer_2;
+using Dune_Explorer_2.Properties;
+using TSWizards;
+using Xunit;
+
+namespace Dune_Explorer_2.Tests
+{
+    public class AutoGenerateTests : IClassFixture<MovieSiteFixture>, IDisposable
+    {
+        private readonly string root = Path.Combine(Path.GetTempPath(), "dune-auto-" + Guid.NewGuid().ToString("N"));
+        private readonly string providers = Path.Combine(Path.GetTempPath(), "dune-providers-" + Guid.NewGuid().ToString("N"));
+        private readonly MovieSiteFixture site;
+
+        public AutoGenerateTests(MovieSiteFixture fixture)
+        {
+            site = fixture;
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(root, true);
+            Directory.Delete(providers, true);
+        }
+
+        private string Movie(string folder, string file)
+        {
+            string path = Path.Combine(root, folder);
+            Directory.CreateDirectory(path);
+            File.WriteAllText(Path.Combine(path, file), "");
+            return path;
+        }
+
+        private static T Load<T>(string folder, string file)
+        {
+            using (TextReader reader = new StreamReader(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, folder, file)))
+                return (T)new XmlSerializer(typeof(T)).Deserialize(reader);
+        }
+
+        /// <summary>
+        /// Runs the wizard from step 1 to step 5 with the choices kept in the settings. Step 3's
+        /// confirmation box would block, so its ValidateStep handler is dropped and Next then moves
+        /// on as it does after a Yes.
+        /// </summary>
+        private void Generate(bool ignoreParenthesis, bool saveSynoInfo)
+        {
+            Directory.CreateDirectory(providers);
+            string provider = Path.Combine(providers, "MovieSite.dll.ini");
+            File.WriteAllText(provider, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Providers", "MovieSite.dll.ini")).Replace("http://127.0.0.1:8642", site.Site));
+            Settings.Default.UserWizardPosterProvider = Settings.Default.UserWizardPlotProvider = Settings.Default.UserWizardBackgroundProvider = "MovieSite";
+            Settings.Default.UserDefaultIconTemplate = Settings.Default.UserDefaultSynopsisTemplate = "Classic";
+            Settings.Default.UserImageFormat = "png";
+            Settings.Default["IconsTemplateFolder"] = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IconTemplates");
+            Settings.Default["SynopsisTemplateFolder"] = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SynopsisTemplates");
+            Settings.Default.UserIgnoreParenthesis = ignoreParenthesis;
+            Settings.Default.UserSaveSynoInfo = saveSynoInfo;
+
+            using (frmAutoGenerate wizard = new frmAutoGenerate(root, new StringCollection { provider },
+                Load<IconTemplate>("IconTemplates", "IconTemplates.xml"), Load<TemplateSynopsis>("SynopsisTemplates", "SynopsisTemplates.xml"), new ImageList()))
+            {
+                wizard.Show();
+                wizard.MoveNext();
+                wizard.MoveNext();
+                typeof(BaseStep).GetField("ValidateStep", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(wizard.GetStep("frmAutoGenerateStep3"), null);
+                wizard.MoveNext();
+                Assert.True(wizard.GetStep("frmAutoGenerateStep4").Visible);
+                DateTime end = DateTime.Now.AddSeconds(60);
+                while (!wizard.GetStep("frmAutoGenerateStep5").Visible && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+                Assert.True(wizard.GetStep("frmAutoGenerateStep5").Visible);
+            }
+        }
+
+        [Fact]
+        public void WizardGeneratesPicturesSourcesAndDuneFoldersForFoldersWithoutPictures()
+        {
+            string harbour = Movie("The_Silent Harbour (2004)", "harbour.mkv");
+            string orchard = Movie(Path.Combine("Shelf", "Last Orchard"), "orchard.avi");
+            string done = Movie("Paper Moons", "moons.mkv");
+            File.WriteAllText(Path.Combine(done, "dune_folder.txt"), "icon_path=.Icon.jpg\r\n");
+
+            Generate(true, true);
+
+            foreach (string folder in new[] { harbour, orchard })
+            {
+                foreach (string file in new[] { ".Icon.png", ".Background.png", ".IconSource.png", ".PosterSource.png", ".Synopsis.xml" })
+                    Assert.True(File.Exists(Path.Combine(folder, file)), folder + file);
+                string duneFolder = File.ReadAllText(Path.Combine(folder, "dune_folder.txt"));
+                Assert.Contains(".Icon.png", duneFolder);
+                Assert.Contains(".Background.png", duneFolder);
+            }
+            Assert.True(File.Exists(Path.Combine(harbour, ".BackgroundSource.png")));
+            Assert.Contains("<Title>The Silent Harbour</Title>", File.ReadAllText(Path.Combine(harbour, ".Synopsis.xml")));
+            Assert.False(File.Exists(Path.Combine(root, "Shelf", ".Icon.png")));
+            Assert.False(File.Exists(Path.Combine(done, ".Icon.png")));
+
+            MovieTree tree = new MovieTree(root);
+            Assert.Equal(".Background.png", tree.FindBackgroundFilename(orchard));
+        }
+
+        [Fact]
+        public void BracketsAreSearchedWhenNotIgnoredAndSourcesKeptOnlyWhenAsked()
+        {
+            string harbour = Movie("Silent Harbour (2004)", "harbour.mkv");
+            string orchard = Movie("Last_Orchard", "orchard.avi");
+
+            Generate(false, false);
+
+            Assert.False(File.Exists(Path.Combine(harbour, ".Icon.png")));
+            Assert.True(File.Exists(Path.Combine(orchard, ".Icon.png")));
+            Assert.True(File.Exists(Path.Combine(orchard, ".Background.png")));
+            Assert.False(File.Exists(Path.Combine(orchard, ".IconSource.png")));
+            Assert.False(File.Exists(Path.Combine(orchard, ".Synopsis.xml")));
+        }
+    }
+}
