@@ -8,6 +8,10 @@ using Dune_Explorer_2;
 using Dune_Explorer_2.Properties;
 using Xunit;
 
+// WinForms under Mono runs one UI thread at a time: forms built by tests on parallel threads
+// starve one another of their messages, so the test classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Dune_Explorer_2.Tests
 {
     public class MainWindowTests : IDisposable
