@@ -8,6 +8,11 @@ using Xunit;
 
 namespace Dune_Explorer_2.Tests
 {
+    /// <summary>The user settings and the shown forms are the whole process's, so these tests run alone.</summary>
+    [CollectionDefinition("Settings", DisableParallelization = true)]
+    public class SettingsCollection { }
+
+    [Collection("Settings")]
     public class ParametersAndSynopsisTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "dune-param-" + Guid.NewGuid().ToString("N"));
@@ -16,6 +21,16 @@ namespace Dune_Explorer_2.Tests
         {
             if (Directory.Exists(dir))
                 Directory.Delete(dir, true);
+            DefaultSettings();
+        }
+
+        /// <summary>As at a first start: the test host's user settings file is removed and every user setting is back at its default.</summary>
+        private static void DefaultSettings()
+        {
+            string local = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+            foreach (string file in Directory.GetFiles(local, "user.config", SearchOption.AllDirectories).Where(f => f.Contains("Dune_Explorer_2.Tests")))
+                File.Delete(file);
+            Properties.Settings.Default.Reload();
         }
 
         private static T Find<T>(Form form, string name) where T : Control
@@ -46,10 +61,7 @@ namespace Dune_Explorer_2.Tests
             StringCollection files = new StringCollection();
             files.Add(Provider("CineA", "fr", false));
             files.Add(Provider("CineB", "en", true));
-            // A first start: the test host's user settings file is removed, so every user setting is at its default.
-            string local = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-            foreach (string file in Directory.GetFiles(local, "user.config", SearchOption.AllDirectories).Where(f => f.Contains("Dune_Explorer_2.Tests")))
-                File.Delete(file);
+            DefaultSettings();
 
             frmParameters param = new frmParameters(files);
             ListView list = Find<ListView>(param, "lstUserProviders");
