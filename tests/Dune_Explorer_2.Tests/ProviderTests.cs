@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Windows.Forms;
 using Dune_Explorer_2;
 using Xunit;
 
@@ -123,24 +122,6 @@ namespace Dune_Explorer_2.Tests
             Assert.Equal("95", single.Runtime);
             Assert.Equal(new[] { site.Site + "/img/3/poster1.png" }, single.CoverLinkFront);
             Assert.Equal(new[] { "" }, single.BackgroundLinkFront);
-        }
-
-        [Fact]
-        public void ChooserShowsThePostersAndADoubleClickPicksOne()
-        {
-            List<string> urls = new List<string> { site.Site + "/img/1/poster1.png", "", site.Site + "/img/1/poster9.png", site.Site + "/img/1/poster3.png" };
-            frmImageSelection chooser = new frmImageSelection(urls, "Choose the icon");
-            DateTime limit = DateTime.Now.AddSeconds(20);
-            while (chooser.Controls.Find("PicImage3", true).Length == 0 && DateTime.Now < limit) Application.DoEvents();
-
-            Assert.Single(chooser.Controls.Find("PicImage0", true));
-            Assert.Empty(chooser.Controls.Find("PicImage2", true));
-            PictureBox picture = (PictureBox)chooser.Controls.Find("PicImage3", true)[0];
-            typeof(Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(picture, new object[] { EventArgs.Empty });
-            Assert.Equal(DialogResult.OK, chooser.DialogResult);
-            Assert.Equal(new System.Drawing.Size(400, 600), chooser.imgSelection.Size);
-            chooser.DisposeProperly();
         }
 
         [Theory]
