@@ -47,12 +47,11 @@ namespace Dune_Explorer_2.Tests
         }
 
         /// <summary>A copy of the shipped provider file pointed at the test's port, with optional edits.</summary>
-        private MyMP Provider(string find = null, string replace = null)
+        private MyMP Provider(Func<string, string> edit = null)
         {
             string text = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Providers", "MovieSite.dll.ini"));
             text = text.Replace("http://127.0.0.1:8642", site.Site);
-            if (find != null) text = text.Replace(find, replace);
-            File.WriteAllText(providerFile, text);
+            File.WriteAllText(providerFile, edit == null ? text : edit(text));
             return new MyMP(providerFile);
         }
 
@@ -78,19 +77,23 @@ namespace Dune_Explorer_2.Tests
             string logFile = typeof(MyMP).Module.FullyQualifiedName + ".log";
             File.Delete(logFile);
             // The first search stops at 4; a second one reaching the same films adds only the one left.
-            MyMP provider = Provider("<MaxResult>15</MaxResult>\n      <NextPage>", "<MaxResult>4</MaxResult>\n      <NextPage>");
-            string text = File.ReadAllText(providerFile).Replace("<Debug>false", "<Debug>true");
-            int start = text.IndexOf("    <Search>"), end = text.IndexOf("</SearchUrls>");
-            string second = text.Substring(start, end - start).Replace("<MaxResult>4", "<MaxResult>15").Replace("q={0}&amp;page={1}", "page={1}&amp;q={0}");
-            File.WriteAllText(providerFile, text.Insert(end, second));
-            provider = new MyMP(providerFile);
+            MyMP provider = Provider(text =>
+            {
+                int start = text.IndexOf("    <Search>"), end = text.IndexOf("</SearchUrls>");
+                string search = text.Substring(start, end - start);
+                return text.Substring(0, start) + search.Replace("<MaxResult>15", "<MaxResult>4")
+                    + search.Replace("q={0}&amp;page={1}", "page={1}&amp;q={0}") + text.Substring(end).Replace("<Debug>false", "<Debug>true");
+            });
 
             List<MovieInfoSearchResult> found = provider.Search("the");
 
             Assert.Equal(new[] { "1", "2", "4", "5", "9" }, found.Select(r => r.Link.Split('/').Last().Split('.')[0]));
             string[] log = File.ReadAllLines(logFile);
             File.Delete(logFile);
-            Assert.Contains(log, line => line.EndsWith("already added, skipped"));
+            int second = Array.FindIndex(log, line => line.Contains("page={1}&q={0}"));
+            Assert.Contains(log.Take(second), line => line.EndsWith("Maximum result reached!"));
+            Assert.Contains(log.Skip(second), line => line.EndsWith("already added, skipped"));
+            Assert.Contains(log.Skip(second), line => line.EndsWith("Add title 'Weathered' to result list"));
             Assert.All(log, line => Assert.Matches(@"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d - ", line));
         }
 
