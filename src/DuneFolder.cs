@@ -252,9 +252,10 @@ namespace Dune_Explorer_2
 
             foreach (TreeNode arn in tArbre.Nodes)
             {
-                // Nodes with a non-default, non-black colour are treated as folders and recursed
-                // into; all others count as media entries in NbSubFolder.
-                if (arn.ForeColor.IsEmpty == false && arn.ForeColor != Color.Black)
+                // Folder nodes (image 0) are recursed into; all others count as media entries in
+                // NbSubFolder. (Mono gives an uncoloured node the tree's colour, so the colour
+                // cannot tell folders from movies.)
+                if (arn.ImageIndex == 0)
                 {
                     strDossier = GenererDuneFolders(arn, ref Maxcol, ref Maxrow);
                     // The recursive result is discarded: the folder written here is always this

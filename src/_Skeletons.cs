@@ -18,19 +18,6 @@ namespace Dune_Explorer_2
         public Synopsis synopsis;
         public frmEditSynopsis(Synopsis s) { synopsis = s; }
     }
-    // issue 6
-    public class frmRenameFolder : Form
-    {
-        public string FolderName;
-        public frmRenameFolder(string currentName) { FolderName = currentName; }
-    }
-    // issue 6
-    public class frmMassUpdateTemplate : Form
-    {
-        public string selectedIconTemplate, selectedSynopsisTemplate;
-        public frmMain.TemplateMassUpdateType updateType;
-        public frmMassUpdateTemplate(string folderPath, IconTemplate icon, TemplateSynopsis syno) { }
-    }
     // issue 8
     public class frmAutoGenerate : Form
     {
