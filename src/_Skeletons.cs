@@ -5,12 +5,6 @@ using System.Windows.Forms;
 
 namespace Dune_Explorer_2
 {
-    // issue 7
-    public class frmEditSynopsis : Form
-    {
-        public Synopsis synopsis;
-        public frmEditSynopsis(Synopsis s) { synopsis = s; }
-    }
     // issue 8
     public class frmAutoGenerate : Form
     {
