@@ -1,8 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Serialization;
 using Dune_Explorer_2;
+using Dune_Explorer_2.Properties;
 using Xunit;
 
 namespace Dune_Explorer_2.Tests
@@ -14,16 +18,102 @@ namespace Dune_Explorer_2.Tests
         public SaveAndDuneFolderTests()
         {
             Directory.CreateDirectory(root);
+            // The user settings the rules read, as a new user has them (a saved user.config may differ).
+            Set("UserSaveSynoInfo", true);
+            Set("UserDefautIconSize", 300);
+            Set("UserAutoLaunch", false);
+            Set("UserHideDuneInterface", false);
         }
+
+        private readonly Dictionary<string, object> settings = new Dictionary<string, object>();
 
         public void Dispose()
         {
+            foreach (KeyValuePair<string, object> setting in settings)
+                Settings.Default[setting.Key] = setting.Value;
             Directory.Delete(root, true);
+        }
+
+        private void Set(string name, object value)
+        {
+            if (!settings.ContainsKey(name))
+                settings[name] = Settings.Default[name];
+            Settings.Default[name] = value;
+        }
+
+        private static Bitmap Picture(int width, int height, Color color)
+        {
+            Bitmap b = new Bitmap(width, height);
+            using (Graphics g = Graphics.FromImage(b)) g.Clear(color);
+            return b;
         }
 
         private static void WritePicture(string path, int size)
         {
             using (Bitmap b = new Bitmap(size, size)) b.Save(path, System.Drawing.Imaging.ImageFormat.Png);
+        }
+
+        private static object Call(object form, string method, params object[] args)
+        {
+            return typeof(frmMain).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
+        }
+
+        private static T Field<T>(object form, string name)
+        {
+            return (T)typeof(frmMain).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        private static void SetField(object form, string name, object value)
+        {
+            typeof(frmMain).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, value);
+        }
+
+        // A folder of the library holding the given movie files.
+        private void Folder(string name, params string[] movies)
+        {
+            Directory.CreateDirectory(Path.Combine(root, name));
+            foreach (string movie in movies)
+                File.WriteAllText(Path.Combine(root, name, movie), "");
+        }
+
+        // The main window on a scan of the library (providers and templates from the test output).
+        private frmMain MainWindow()
+        {
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            Set("ProvidersFolder", Path.Combine(bin, "Providers"));
+            Set("IconsTemplateFolder", Path.Combine(bin, "IconTemplates"));
+            Set("SynopsisTemplateFolder", Path.Combine(bin, "SynopsisTemplates"));
+            Set("ScanFilename", Path.Combine(root, "Scan.xml"));
+            Set("UserShowOnStartup", false);
+            frmMain form = new frmMain();
+            form.mviTree = new MovieTree(root);
+            Call(form, "FillTreeview");
+            // Shown, so that the "modified" label can be visible.
+            form.Show();
+            return form;
+        }
+
+        // Selects the folder, gives it the pictures and synopsis a search would, then saves as the
+        // Save menu does.
+        private TreeNode SaveFolder(frmMain form, string name, bool synopsis)
+        {
+            TreeView tree = Field<TreeView>(form, "treeViewMovie");
+            TreeNode node = null;
+            foreach (TreeNode folder in tree.Nodes[0].Nodes)
+                if (folder.Text == name) node = folder;
+            tree.SelectedNode = node;
+            SetField(form, "imgIcon", Picture(100, 150, Color.Red));
+            Field<PictureBox>(form, "picIcon").Image = Picture(300, 300, Color.Red);
+            if (synopsis)
+            {
+                SetField(form, "imgJacket", Picture(100, 150, Color.Green));
+                SetField(form, "imgBackground", Picture(160, 90, Color.Blue));
+                SetField(form, "currentSyno", new Synopsis { title = name });
+                Field<PictureBox>(form, "picSynopsis").Image = Picture(192, 108, Color.Blue);
+            }
+            Field<ToolStripStatusLabel>(form, "tStripModifiedLabel").Visible = true;
+            Call(form, "saveImagesToolStripMenuItem_Click", form, EventArgs.Empty);
+            return node;
         }
 
         private static string DuneText(params string[] folder)
@@ -121,6 +211,108 @@ namespace Dune_Explorer_2.Tests
             Assert.Contains("icon_top=15", rootText);
             Assert.Equal(5, cols);
             Assert.Equal(2, rows);
+        }
+
+        [Fact]
+        public void SaveWritesPicturesSourcesSynopsisAndLauncherForOneMovie()
+        {
+            Set("UserImageFormat", "aai");
+            Folder("Alien", "Alien.mkv");
+            Folder("Heat", "Heat.mkv");
+            string alien = Path.Combine(root, "Alien");
+            using (frmMain form = MainWindow())
+            {
+                TreeNode node = SaveFolder(form, "Alien", true);
+
+                foreach (string file in new[] { ".Icon.aai", ".Background.aai", ".IconSource.png", ".PosterSource.png", ".BackgroundSource.png", ".Synopsis.xml" })
+                    Assert.True(File.Exists(Path.Combine(alien, file)), file);
+                string text = DuneText(alien);
+                Assert.Contains("icon_path=.Icon.aai", text);
+                Assert.Contains("background_path=.Background.aai", text);
+                Assert.Contains("background_width=1920", text);
+                Assert.Contains("num_cols=1", text);
+                Assert.Contains("paint_icons=no", text);
+                Assert.Contains("background_order=after_all", text);
+                Assert.Contains("media_url=../Alien.mkv", DuneText(alien, "_Play"));
+                Assert.Equal(Color.Blue, node.ForeColor);
+                Assert.False(Field<ToolStripStatusLabel>(form, "tStripModifiedLabel").Visible);
+                using (StreamReader reader = new StreamReader(Settings.Default.ScanFilename))
+                    Assert.Equal(".Background.aai", ((MovieTree)new XmlSerializer(typeof(MovieTree)).Deserialize(reader)).FindBackgroundFilename(alien));
+
+                TreeView tree = Field<TreeView>(form, "treeViewMovie");
+                tree.SelectedNode = node.NextNode;
+                tree.SelectedNode = node;
+                Assert.Equal(Color.Red.ToArgb(), ((Bitmap)Field<PictureBox>(form, "picIcon").Image).GetPixel(150, 150).ToArgb());
+                Assert.Equal(new Size(192, 108), Field<PictureBox>(form, "picSynopsis").Image.Size);
+                Assert.Equal("Alien", Field<Synopsis>(form, "currentSyno").title);
+            }
+        }
+
+        [Fact]
+        public void SaveOfAnIconAloneAutoLaunchesTheOneMovie()
+        {
+            Set("UserImageFormat", "jpg");
+            Set("UserAutoLaunch", true);
+            Folder("Alien", "Alien.mkv");
+            using (frmMain form = MainWindow())
+            {
+                TreeNode node = SaveFolder(form, "Alien", false);
+
+                string text = DuneText(root, "Alien");
+                Assert.Contains("icon_path=.Icon.jpg", text);
+                Assert.Contains("media_url=Alien.mkv", text);
+                Assert.DoesNotContain("background_path", text);
+                Assert.False(Directory.Exists(Path.Combine(root, "Alien", "_Play")));
+                Assert.Equal(Color.Green, node.ForeColor);
+            }
+        }
+
+        [Fact]
+        public void SaveInAFolderOfSeveralMoviesShowsThemInAGrid()
+        {
+            Set("UserImageFormat", "png");
+            Folder("Series", "E1.mkv", "E2.mkv");
+            using (frmMain form = MainWindow())
+            {
+                SaveFolder(form, "Series", true);
+
+                string text = DuneText(root, "Series");
+                Assert.Contains("background_path=.Background.png", text);
+                Assert.Contains("num_cols=6", text);
+                Assert.Contains("num_rows=3", text);
+                Assert.Contains("paint_captions=yes", text);
+                Assert.Contains("content_box_padding_left=40", text);
+                Assert.False(Directory.Exists(Path.Combine(root, "Series", "_Play")));
+            }
+        }
+
+        [Fact]
+        public void MassUpdateRendersFoldersWithSavedSourcesAgain()
+        {
+            Folder("Alien", "Alien.mkv");
+            Folder("Heat", "Heat.mkv");
+            string alien = Path.Combine(root, "Alien");
+            Picture(100, 150, Color.Red).Save(Path.Combine(alien, ".IconSource.png"));
+            Picture(100, 150, Color.Green).Save(Path.Combine(alien, ".PosterSource.png"));
+            using (StreamWriter writer = new StreamWriter(Path.Combine(alien, ".Synopsis.xml")))
+                new XmlSerializer(typeof(Synopsis)).Serialize(writer, new Synopsis { title = "Alien" });
+            foreach (string folder in new[] { alien, Path.Combine(root, "Heat") })
+            {
+                File.WriteAllText(Path.Combine(folder, "dune_folder.txt"), "icon_path=.Icon.png\nbackground_path=.Background.png\n");
+                Picture(300, 300, Color.Blue).Save(Path.Combine(folder, ".Icon.png"));
+                Picture(8, 8, Color.Blue).Save(Path.Combine(folder, ".Background.png"));
+            }
+            using (frmMain form = MainWindow())
+            {
+                Call(form, "templateMassiveUpdate", Field<TreeView>(form, "treeViewMovie").Nodes[0], "Framed", "Cinema", frmMain.TemplateMassUpdateType.Both);
+            }
+
+            using (Bitmap icon = ImageTools.LoadBitmap(Path.Combine(alien, ".Icon.png")))
+                Assert.Equal(Color.Red.ToArgb(), icon.GetPixel(150, 150).ToArgb());
+            using (Bitmap background = ImageTools.LoadBitmap(Path.Combine(alien, ".Background.png")))
+                Assert.Equal(new Size(1920, 1080), background.Size);
+            using (Bitmap untouched = ImageTools.LoadBitmap(Path.Combine(root, "Heat", ".Background.png")))
+                Assert.Equal(new Size(8, 8), untouched.Size);
         }
     }
 }
