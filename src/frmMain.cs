@@ -1901,9 +1901,9 @@ namespace Dune_Explorer_2
                     frmRenameFolder frmRenFldr = new frmRenameFolder(treeViewMovie.SelectedNode.Text);
                     if (frmRenFldr.ShowDialog() == DialogResult.OK)
                     {
+                        string tmpLabel = tStripStatusLabel.Text;
                         try
                         {
-                            string tmpLabel = tStripStatusLabel.Text;
                             tStripStatusLabel.Text = resources.GetString("msgInfoWorking");
                             tStripProgressBar.Visible = true;
                             tStripProgressBar.Maximum = 3;
@@ -1934,6 +1934,8 @@ namespace Dune_Explorer_2
                         }
                         catch (Exception exc)
                         {
+                            tStripProgressBar.Visible = false;
+                            tStripStatusLabel.Text = tmpLabel;
                             MessageBox.Show(resources.GetString("msgErrorRenamingFolder") + exc.Message);
                         }
                     }
