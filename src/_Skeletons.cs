@@ -5,19 +5,6 @@ using System.Windows.Forms;
 
 namespace Dune_Explorer_2
 {
-    // issue 6
-    public class frmRenameFolder : Form
-    {
-        public string FolderName;
-        public frmRenameFolder(string currentName) { FolderName = currentName; }
-    }
-    // issue 6
-    public class frmMassUpdateTemplate : Form
-    {
-        public string selectedIconTemplate, selectedSynopsisTemplate;
-        public frmMain.TemplateMassUpdateType updateType;
-        public frmMassUpdateTemplate(string folderPath, IconTemplate icon, TemplateSynopsis syno) { }
-    }
     // issue 8
     public class frmAutoGenerate : Form
     {
