@@ -7,7 +7,8 @@ namespace TSWizards
     /// <summary>
     /// The wizard window: a step area above Back, Next (Finish on the last step) and Cancel. It
     /// shows the first step added when it loads, follows NextStep and PreviousStep by name, and
-    /// raises ShowStep on each step it shows.
+    /// raises ShowStep on each step it shows. It does not close while a step that offers neither
+    /// Back nor Next is shown.
     /// </summary>
     public class BaseWizard : Form
     {
@@ -84,6 +85,12 @@ namespace TSWizards
             if (steps.Count > 0) Display(steps[0]);
         }
 
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            if (!btnCancel.Enabled) e.Cancel = true;
+            base.OnFormClosing(e);
+        }
+
         private void Display(BaseStep step)
         {
             if (current != null) current.Visible = false;
@@ -92,6 +99,8 @@ namespace TSWizards
             btnBack.Enabled = !string.IsNullOrEmpty(step.PreviousStep);
             btnNext.Text = last ? "Finish" : "Next >";
             btnNext.Enabled = last || !string.IsNullOrEmpty(step.NextStep);
+            // A step with no way back or on is at work and moves on by itself: it cannot be left.
+            btnCancel.Enabled = btnBack.Enabled || btnNext.Enabled;
             step.Visible = true;
             step.OnShowStep();
         }
