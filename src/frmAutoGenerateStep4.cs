@@ -442,11 +442,8 @@ namespace Dune_Explorer_2
                mviTree.rootPath);
 
             // Under Mono, Expand on this worker thread would create the tree's window and wait for
-            // it forever; while an update is open it only marks the nodes. Mono also gives a node
-            // with no colour of its own the tree's colour, which DuneFolder reads as a movie only
-            // when it is black.
+            // it forever; while an update is open it only marks the nodes.
             tvwSubDirSkin.BeginUpdate();
-            tvwSubDirSkin.ForeColor = Color.Black;
             AddContentToTreeNode(mviTree.rootFolders, rootNode);
 
             return tvwSubDirSkin;
