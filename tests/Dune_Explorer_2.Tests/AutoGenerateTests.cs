@@ -61,22 +61,32 @@ namespace Dune_Explorer_2.Tests
             Settings.Default.UserIgnoreParenthesis = ignoreParenthesis;
             Settings.Default.UserSaveSynoInfo = saveSynoInfo;
 
-            using (frmAutoGenerate wizard = new frmAutoGenerate(root, new StringCollection { provider },
-                Load<IconTemplate>("IconTemplates", "IconTemplates.xml"), Load<TemplateSynopsis>("SynopsisTemplates", "SynopsisTemplates.xml"), new ImageList()))
+            // Under Mono each thread that makes a control (step 4's worker makes its off-screen
+            // tree) would keep WinForms' context, and later web requests of the run would wait on it.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            try
             {
-                wizard.Show();
-                wizard.MoveNext();
-                wizard.MoveNext();
-                typeof(BaseStep).GetField("ValidateStep", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(wizard.GetStep("frmAutoGenerateStep3"), null);
-                wizard.MoveNext();
-                Assert.True(wizard.GetStep("frmAutoGenerateStep4").Visible);
-                DateTime end = DateTime.Now.AddSeconds(60);
-                while (!wizard.GetStep("frmAutoGenerateStep5").Visible && DateTime.Now < end)
+                using (frmAutoGenerate wizard = new frmAutoGenerate(root, new StringCollection { provider },
+                    Load<IconTemplate>("IconTemplates", "IconTemplates.xml"), Load<TemplateSynopsis>("SynopsisTemplates", "SynopsisTemplates.xml"), new ImageList()))
                 {
-                    Application.DoEvents();
-                    Thread.Sleep(10);
+                    wizard.Show();
+                    wizard.MoveNext();
+                    wizard.MoveNext();
+                    typeof(BaseStep).GetField("ValidateStep", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(wizard.GetStep("frmAutoGenerateStep3"), null);
+                    wizard.MoveNext();
+                    Assert.True(wizard.GetStep("frmAutoGenerateStep4").Visible);
+                    DateTime end = DateTime.Now.AddSeconds(60);
+                    while (!wizard.GetStep("frmAutoGenerateStep5").Visible && DateTime.Now < end)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(10);
+                    }
+                    Assert.True(wizard.GetStep("frmAutoGenerateStep5").Visible);
                 }
-                Assert.True(wizard.GetStep("frmAutoGenerateStep5").Visible);
+            }
+            finally
+            {
+                WindowsFormsSynchronizationContext.AutoInstall = true;
             }
         }
 
