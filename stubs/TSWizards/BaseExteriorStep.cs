@@ -10,7 +10,7 @@ namespace TSWizards
     /// </summary>
     public class BaseExteriorStep : BaseStep
     {
-        private PictureBox picSideBar, picLogo;
+        private PictureBox picSideBar, picLogo = new PictureBox();
 
         public BaseExteriorStep()
         {
@@ -19,13 +19,16 @@ namespace TSWizards
             picSideBar.Width = 164;
             picSideBar.BackColor = SystemColors.ActiveCaption;
             picSideBar.SizeMode = PictureBoxSizeMode.CenterImage;
-            picLogo = new PictureBox();
             picLogo.Size = new Size(48, 48);
-            picLogo.Location = new Point(Width - 56, 8);
-            picLogo.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             picLogo.SizeMode = PictureBoxSizeMode.CenterImage;
             Controls.Add(picLogo);
             Controls.Add(picSideBar);
+        }
+
+        protected override void OnResize(System.EventArgs e)
+        {
+            base.OnResize(e);
+            picLogo.Location = new Point(Width - 56, 8);
         }
 
         public Image Logo
