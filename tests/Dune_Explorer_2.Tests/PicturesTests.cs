@@ -1,44 +1,14 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
-using Dune_Explorer_2.Properties;
 using Xunit;
 
 namespace Dune_Explorer_2.Tests
 {
-    public class PicturesTests : IDisposable
+    public class PicturesTests : MainWindowTestBase
     {
-        private readonly string root = Path.Combine(Path.GetTempPath(), "dune-pictures-" + Guid.NewGuid().ToString("N"));
-        private readonly Dictionary<string, object> settings = new Dictionary<string, object>();
-
-        public void Dispose()
-        {
-            foreach (KeyValuePair<string, object> setting in settings)
-                Settings.Default[setting.Key] = setting.Value;
-            Directory.Delete(root, true);
-        }
-
-        private void Set(string name, object value)
-        {
-            if (!settings.ContainsKey(name))
-                settings[name] = Settings.Default[name];
-            Settings.Default[name] = value;
-        }
-
-        private static T Field<T>(object form, string name)
-        {
-            return (T)typeof(frmMain).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-        }
-
-        private static void Call(object form, string method, object e)
-        {
-            typeof(frmMain).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, e });
-        }
-
         // A picture file of one colour dragged over the window and dropped at the centre of the named picture.
         private void Drop(frmMain form, string picture, Color color)
         {
@@ -51,26 +21,16 @@ namespace Dune_Explorer_2.Tests
             PictureBox box = Field<PictureBox>(form, picture);
             Point centre = box.PointToScreen(new Point(box.Width / 2, box.Height / 2));
             DragEventArgs e = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { file }), 0, centre.X, centre.Y, DragDropEffects.All, DragDropEffects.None);
-            Call(form, "frmMain_DragOver", e);
+            Call(form, "frmMain_DragOver", form, e);
             Assert.Equal(DragDropEffects.Move, e.Effect);
-            Call(form, "frmMain_DragDrop", e);
+            Call(form, "frmMain_DragDrop", form, e);
         }
 
         [Fact]
         public void DroppedFilesBecomeIconOrBackgroundAndRemovingRerendersSynopsis()
         {
-            string bin = AppDomain.CurrentDomain.BaseDirectory;
-            Directory.CreateDirectory(root);
-            Set("ProvidersFolder", Path.Combine(bin, "Providers"));
-            Set("IconsTemplateFolder", Path.Combine(bin, "IconTemplates"));
-            Set("SynopsisTemplateFolder", Path.Combine(bin, "SynopsisTemplates"));
-            Set("ScanFilename", Path.Combine(root, "Scan.xml"));
-            Set("UserShowOnStartup", false);
-            Set("UserDefaultIconTemplate", "Classic");
-            Set("UserDefaultSynopsisTemplate", "Classic");
-            using (frmMain form = new frmMain())
+            using (frmMain form = MainWindow())
             {
-                form.Show();
                 PictureBox picIcon = Field<PictureBox>(form, "picIcon");
                 PictureBox picSynopsis = Field<PictureBox>(form, "picSynopsis");
 
@@ -90,7 +50,7 @@ namespace Dune_Explorer_2.Tests
                 Assert.True(Field<ToolStripStatusLabel>(form, "tStripModifiedLabel").Visible);
 
                 // Removing the background renders the synopsis again without it.
-                Call(form, "removeBackgroundImageToolStripMenuItem_Click", EventArgs.Empty);
+                Call(form, "removeBackgroundImageToolStripMenuItem_Click", form, EventArgs.Empty);
                 Assert.Null(Field<Image>(form, "imgBackground"));
                 Assert.Equal(new Size(1920, 1080), picSynopsis.Image.Size);
                 Assert.False(Field<ToolStripMenuItem>(form, "removeBackgroundImageToolStripMenuItem").Enabled);

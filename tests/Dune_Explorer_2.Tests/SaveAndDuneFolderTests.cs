@@ -11,34 +11,15 @@ using Xunit;
 
 namespace Dune_Explorer_2.Tests
 {
-    public class SaveAndDuneFolderTests : IDisposable
+    public class SaveAndDuneFolderTests : MainWindowTestBase
     {
-        private readonly string root = Path.Combine(Path.GetTempPath(), "dune-save-" + Guid.NewGuid().ToString("N"));
-
         public SaveAndDuneFolderTests()
         {
-            Directory.CreateDirectory(root);
             // The user settings the rules read, as a new user has them (a saved user.config may differ).
             Set("UserSaveSynoInfo", true);
             Set("UserDefautIconSize", 300);
             Set("UserAutoLaunch", false);
             Set("UserHideDuneInterface", false);
-        }
-
-        private readonly Dictionary<string, object> settings = new Dictionary<string, object>();
-
-        public void Dispose()
-        {
-            foreach (KeyValuePair<string, object> setting in settings)
-                Settings.Default[setting.Key] = setting.Value;
-            Directory.Delete(root, true);
-        }
-
-        private void Set(string name, object value)
-        {
-            if (!settings.ContainsKey(name))
-                settings[name] = Settings.Default[name];
-            Settings.Default[name] = value;
         }
 
         private static Bitmap Picture(int width, int height, Color color)
@@ -53,21 +34,6 @@ namespace Dune_Explorer_2.Tests
             using (Bitmap b = new Bitmap(size, size)) b.Save(path, System.Drawing.Imaging.ImageFormat.Png);
         }
 
-        private static object Call(object form, string method, params object[] args)
-        {
-            return typeof(frmMain).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
-        }
-
-        private static T Field<T>(object form, string name)
-        {
-            return (T)typeof(frmMain).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-        }
-
-        private static void SetField(object form, string name, object value)
-        {
-            typeof(frmMain).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, value);
-        }
-
         // A folder of the library holding the given movie files.
         private void Folder(string name, params string[] movies)
         {
@@ -77,19 +43,11 @@ namespace Dune_Explorer_2.Tests
         }
 
         // The main window on a scan of the library (providers and templates from the test output).
-        private frmMain MainWindow()
+        private frmMain ScannedWindow()
         {
-            string bin = AppDomain.CurrentDomain.BaseDirectory;
-            Set("ProvidersFolder", Path.Combine(bin, "Providers"));
-            Set("IconsTemplateFolder", Path.Combine(bin, "IconTemplates"));
-            Set("SynopsisTemplateFolder", Path.Combine(bin, "SynopsisTemplates"));
-            Set("ScanFilename", Path.Combine(root, "Scan.xml"));
-            Set("UserShowOnStartup", false);
-            frmMain form = new frmMain();
+            frmMain form = MainWindow();
             form.mviTree = new MovieTree(root);
             Call(form, "FillTreeview");
-            // Shown, so that the "modified" label can be visible.
-            form.Show();
             return form;
         }
 
@@ -220,7 +178,7 @@ namespace Dune_Explorer_2.Tests
             Folder("Alien", "Alien.mkv");
             Folder("Heat", "Heat.mkv");
             string alien = Path.Combine(root, "Alien");
-            using (frmMain form = MainWindow())
+            using (frmMain form = ScannedWindow())
             {
                 TreeNode node = SaveFolder(form, "Alien", true);
 
@@ -254,7 +212,7 @@ namespace Dune_Explorer_2.Tests
             Set("UserImageFormat", "jpg");
             Set("UserAutoLaunch", true);
             Folder("Alien", "Alien.mkv");
-            using (frmMain form = MainWindow())
+            using (frmMain form = ScannedWindow())
             {
                 TreeNode node = SaveFolder(form, "Alien", false);
 
@@ -272,7 +230,7 @@ namespace Dune_Explorer_2.Tests
         {
             Set("UserImageFormat", "png");
             Folder("Series", "E1.mkv", "E2.mkv");
-            using (frmMain form = MainWindow())
+            using (frmMain form = ScannedWindow())
             {
                 SaveFolder(form, "Series", true);
 
@@ -302,7 +260,7 @@ namespace Dune_Explorer_2.Tests
                 Picture(300, 300, Color.Blue).Save(Path.Combine(folder, ".Icon.png"));
                 Picture(8, 8, Color.Blue).Save(Path.Combine(folder, ".Background.png"));
             }
-            using (frmMain form = MainWindow())
+            using (frmMain form = ScannedWindow())
             {
                 Call(form, "templateMassiveUpdate", Field<TreeView>(form, "treeViewMovie").Nodes[0], "Framed", "Cinema", frmMain.TemplateMassUpdateType.Both);
             }
