@@ -33,8 +33,8 @@ namespace Dune_Explorer_2.Tests
             Assert.Equal("Alien.mkv", tree.GetMovieFolder(Path.Combine(root, "Alien (1979)")).movies[0].fileName);
             Assert.Equal("VIDEO_TS", tree.GetMovieFolder(Path.Combine(root, "Brazil")).movies[0].fileName);
             MovieFolder series = tree.GetMovieFolder(Path.Combine(root, "Series"));
-            Assert.Equal(0, series.movies.Count);
-            Assert.Equal(1, series.subFolders.Count);
+            Assert.Empty(series.movies);
+            Assert.Single(series.subFolders);
             Assert.Equal(1, tree.MovieCount(Path.Combine(root, "Series", "Season 1")));
         }
     }
