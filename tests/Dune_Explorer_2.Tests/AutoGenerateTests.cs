@@ -6,27 +6,18 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Dune_Explorer_2;
-using Dune_Explorer_2.Properties;
 using TSWizards;
 using Xunit;
 
 namespace Dune_Explorer_2.Tests
 {
-    public class AutoGenerateTests : IClassFixture<MovieSiteFixture>, IDisposable
+    public class AutoGenerateTests : MainWindowTestBase, IClassFixture<MovieSiteFixture>
     {
-        private readonly string root = Path.Combine(Path.GetTempPath(), "dune-auto-" + Guid.NewGuid().ToString("N"));
-        private readonly string providers = Path.Combine(Path.GetTempPath(), "dune-providers-" + Guid.NewGuid().ToString("N"));
         private readonly MovieSiteFixture site;
 
         public AutoGenerateTests(MovieSiteFixture fixture)
         {
             site = fixture;
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(root, true);
-            Directory.Delete(providers, true);
         }
 
         private string Movie(string folder, string file)
@@ -50,16 +41,18 @@ namespace Dune_Explorer_2.Tests
         /// </summary>
         private void Generate(bool ignoreParenthesis, bool saveSynoInfo)
         {
-            Directory.CreateDirectory(providers);
-            string provider = Path.Combine(providers, "MovieSite.dll.ini");
+            // The provider file lies loose in the library's root, where the scan looks at folders only.
+            string provider = Path.Combine(root, "MovieSite.dll.ini");
             File.WriteAllText(provider, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Providers", "MovieSite.dll.ini")).Replace("http://127.0.0.1:8642", site.Site));
-            Settings.Default.UserWizardPosterProvider = Settings.Default.UserWizardPlotProvider = Settings.Default.UserWizardBackgroundProvider = "MovieSite";
-            Settings.Default.UserDefaultIconTemplate = Settings.Default.UserDefaultSynopsisTemplate = "Classic";
-            Settings.Default.UserImageFormat = "png";
-            Settings.Default["IconsTemplateFolder"] = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IconTemplates");
-            Settings.Default["SynopsisTemplateFolder"] = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SynopsisTemplates");
-            Settings.Default.UserIgnoreParenthesis = ignoreParenthesis;
-            Settings.Default.UserSaveSynoInfo = saveSynoInfo;
+            foreach (string name in new[] { "UserWizardPosterProvider", "UserWizardPlotProvider", "UserWizardBackgroundProvider" })
+                Set(name, "MovieSite");
+            Set("UserDefaultIconTemplate", "Classic");
+            Set("UserDefaultSynopsisTemplate", "Classic");
+            Set("UserImageFormat", "png");
+            Set("IconsTemplateFolder", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IconTemplates"));
+            Set("SynopsisTemplateFolder", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SynopsisTemplates"));
+            Set("UserIgnoreParenthesis", ignoreParenthesis);
+            Set("UserSaveSynoInfo", saveSynoInfo);
 
             // Under Mono each thread that makes a control (step 4's worker makes its off-screen
             // tree) would keep WinForms' context, and later web requests of the run would wait on it.
