@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Reflection;
 using Dune_Explorer_2.Properties;
@@ -54,6 +55,14 @@ namespace Dune_Explorer_2.Tests
             // Shown, so that the "modified" label can be visible.
             form.Show();
             return form;
+        }
+
+        /// <summary>A picture of one colour.</summary>
+        protected static Bitmap Picture(int width, int height, Color color)
+        {
+            Bitmap b = new Bitmap(width, height);
+            using (Graphics g = Graphics.FromImage(b)) g.Clear(color);
+            return b;
         }
 
         protected static T Field<T>(object form, string name)

@@ -13,11 +13,8 @@ namespace Dune_Explorer_2.Tests
         private void Drop(frmMain form, string picture, Color color)
         {
             string file = Path.Combine(root, picture + ".png");
-            using (Bitmap b = new Bitmap(160, 90))
-            {
-                using (Graphics g = Graphics.FromImage(b)) g.Clear(color);
+            using (Bitmap b = Picture(160, 90, color))
                 b.Save(file, ImageFormat.Png);
-            }
             PictureBox box = Field<PictureBox>(form, picture);
             Point centre = box.PointToScreen(new Point(box.Width / 2, box.Height / 2));
             DragEventArgs e = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { file }), 0, centre.X, centre.Y, DragDropEffects.All, DragDropEffects.None);

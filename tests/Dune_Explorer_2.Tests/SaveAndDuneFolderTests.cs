@@ -22,13 +22,6 @@ namespace Dune_Explorer_2.Tests
             Set("UserHideDuneInterface", false);
         }
 
-        private static Bitmap Picture(int width, int height, Color color)
-        {
-            Bitmap b = new Bitmap(width, height);
-            using (Graphics g = Graphics.FromImage(b)) g.Clear(color);
-            return b;
-        }
-
         private static void WritePicture(string path, int size)
         {
             using (Bitmap b = new Bitmap(size, size)) b.Save(path, System.Drawing.Imaging.ImageFormat.Png);

@@ -9,29 +9,21 @@ using Xunit;
 
 namespace Dune_Explorer_2.Tests
 {
-    public class TemplateTests
+    public class TemplateTests : MainWindowTestBase
     {
         public TemplateTests()
         {
             // The templates read their pictures under Application.StartupPath, which is the test
             // host's folder here; an absolute folder setting makes Path.Combine use the shipped copy.
-            Settings.Default["IconsTemplateFolder"] = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IconTemplates");
-            Settings.Default["SynopsisTemplateFolder"] = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SynopsisTemplates");
-            Settings.Default.UserDefautIconSize = 300;
+            Set("IconsTemplateFolder", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IconTemplates"));
+            Set("SynopsisTemplateFolder", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SynopsisTemplates"));
+            Set("UserDefautIconSize", 300);
         }
 
         private static T Load<T>(string folder, string file)
         {
             using (TextReader reader = new StreamReader(Path.Combine(folder, file)))
                 return (T)new XmlSerializer(typeof(T)).Deserialize(reader);
-        }
-
-        private static Bitmap Solid(int w, int h, Color c)
-        {
-            Bitmap b = new Bitmap(w, h);
-            using (Graphics g = Graphics.FromImage(b))
-                g.Clear(c);
-            return b;
         }
 
         [Fact]
@@ -41,13 +33,13 @@ namespace Dune_Explorer_2.Tests
             Assert.NotNull(tpl.GetIcon("classic"));
             Assert.Equal(2, tpl.icons.Count);
 
-            Bitmap classic = (Bitmap)tpl.ApplyTemplate(Solid(200, 300, Color.Red), "Classic");
+            Bitmap classic = (Bitmap)tpl.ApplyTemplate(Picture(200, 300, Color.Red), "Classic");
             Assert.Equal(new Size(300, 300), classic.Size);
             Assert.Equal(Color.Red.ToArgb(), classic.GetPixel(150, 150).ToArgb());
             Assert.Equal(0, classic.GetPixel(20, 150).A);
 
             // "None" is no template name: the cover is scaled into the icon square and centred.
-            Bitmap none = (Bitmap)tpl.ApplyTemplate(Solid(400, 200, Color.Blue), "None");
+            Bitmap none = (Bitmap)tpl.ApplyTemplate(Picture(400, 200, Color.Blue), "None");
             Assert.Equal(new Size(300, 300), none.Size);
             Assert.Equal(Color.Blue.ToArgb(), none.GetPixel(150, 150).ToArgb());
             Assert.Equal(0, none.GetPixel(150, 40).A);
@@ -61,7 +53,7 @@ namespace Dune_Explorer_2.Tests
             TemplateSynopsis tpl = Load<TemplateSynopsis>(Settings.Default.SynopsisTemplateFolder, Settings.Default.SynopsisTemplateXML);
             Synopsis syno = new Synopsis("Alien", "Alien", "1979", "Sigourney Weaver", "Ridley Scott", "In space no one can hear you scream.", "Horror", 117);
 
-            Bitmap classic = (Bitmap)tpl.ApplyTemplate("Classic", Solid(200, 300, Color.Red), Solid(192, 108, Color.Blue), syno);
+            Bitmap classic = (Bitmap)tpl.ApplyTemplate("Classic", Picture(200, 300, Color.Red), Picture(192, 108, Color.Blue), syno);
             Assert.Equal(new Size(1920, 1080), classic.Size);
             Assert.Equal(Color.Red.ToArgb(), classic.GetPixel(380, 500).ToArgb());
             Assert.Equal(Color.Blue.ToArgb(), classic.GetPixel(700, 30).ToArgb());
@@ -76,7 +68,7 @@ namespace Dune_Explorer_2.Tests
             syno.specs = "Director's cut";
             syno.custom = "Collection";
             syno.videoInfo = new MovieFile("Alien.mkv", "H264", "1920x800", new Audios(new Audio("DTS", "English")), new Subtitles("French"));
-            Bitmap cinema = (Bitmap)tpl.ApplyTemplate("Cinema", Solid(200, 300, Color.Red), null, syno);
+            Bitmap cinema = (Bitmap)tpl.ApplyTemplate("Cinema", Picture(200, 300, Color.Red), null, syno);
             Assert.Equal(Color.Red.ToArgb(), cinema.GetPixel(240, 790).ToArgb());
             Assert.Equal(0, cinema.GetPixel(700, 30).A);
             Assert.Contains(true, Pixels(cinema, new Rectangle(440, 990, 300, 36), c => c.R > 200));
@@ -84,7 +76,7 @@ namespace Dune_Explorer_2.Tests
             Bitmap empty = (Bitmap)tpl.ApplyTemplate("Classic", null, null, null);
             Assert.Equal(0, empty.GetPixel(380, 500).A);
             Assert.Equal(0, empty.GetPixel(800, 100).A);
-            Assert.Null(tpl.ApplyTemplate("Unknown", Solid(2, 3, Color.Red), null, syno));
+            Assert.Null(tpl.ApplyTemplate("Unknown", Picture(2, 3, Color.Red), null, syno));
         }
 
         [Fact]
