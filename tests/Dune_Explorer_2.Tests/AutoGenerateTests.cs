@@ -4,8 +4,8 @@ using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using System.Xml.Serialization;
 using Dune_Explorer_2;
+using Dune_Explorer_2.Properties;
 using TSWizards;
 using Xunit;
 
@@ -28,12 +28,6 @@ namespace Dune_Explorer_2.Tests
             return path;
         }
 
-        private static T Load<T>(string folder, string file)
-        {
-            using (TextReader reader = new StreamReader(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, folder, file)))
-                return (T)new XmlSerializer(typeof(T)).Deserialize(reader);
-        }
-
         /// <summary>
         /// Runs the wizard from step 1 to step 5 with the choices kept in the settings. Step 3's
         /// confirmation box would block, so its ValidateStep handler is dropped and Next then moves
@@ -43,14 +37,13 @@ namespace Dune_Explorer_2.Tests
         {
             // The provider file lies loose in the library's root, where the scan looks at folders only.
             string provider = Path.Combine(root, "MovieSite.dll.ini");
-            File.WriteAllText(provider, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Providers", "MovieSite.dll.ini")).Replace("http://127.0.0.1:8642", site.Site));
+            File.WriteAllText(provider, site.ProviderText());
             foreach (string name in new[] { "UserWizardPosterProvider", "UserWizardPlotProvider", "UserWizardBackgroundProvider" })
                 Set(name, "MovieSite");
             Set("UserDefaultIconTemplate", "Classic");
             Set("UserDefaultSynopsisTemplate", "Classic");
             Set("UserImageFormat", "png");
-            Set("IconsTemplateFolder", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IconTemplates"));
-            Set("SynopsisTemplateFolder", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SynopsisTemplates"));
+            ShippedTemplates();
             Set("UserIgnoreParenthesis", ignoreParenthesis);
             Set("UserSaveSynoInfo", saveSynoInfo);
 
@@ -60,7 +53,8 @@ namespace Dune_Explorer_2.Tests
             try
             {
                 using (frmAutoGenerate wizard = new frmAutoGenerate(root, new StringCollection { provider },
-                    Load<IconTemplate>("IconTemplates", "IconTemplates.xml"), Load<TemplateSynopsis>("SynopsisTemplates", "SynopsisTemplates.xml"), new ImageList()))
+                    Load<IconTemplate>(Settings.Default.IconsTemplateFolder, Settings.Default.IconsTemplateXML),
+                    Load<TemplateSynopsis>(Settings.Default.SynopsisTemplateFolder, Settings.Default.SynopsisTemplateXML), new ImageList()))
                 {
                     wizard.Show();
                     wizard.MoveNext();

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
+using System.Xml.Serialization;
 using Dune_Explorer_2.Properties;
 using Xunit;
 
@@ -43,10 +44,8 @@ namespace Dune_Explorer_2.Tests
 
         protected frmMain MainWindow()
         {
-            string bin = AppDomain.CurrentDomain.BaseDirectory;
-            Set("ProvidersFolder", Path.Combine(bin, "Providers"));
-            Set("IconsTemplateFolder", Path.Combine(bin, "IconTemplates"));
-            Set("SynopsisTemplateFolder", Path.Combine(bin, "SynopsisTemplates"));
+            Set("ProvidersFolder", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Providers"));
+            ShippedTemplates();
             Set("ScanFilename", Path.Combine(root, "Scan.xml"));
             Set("UserShowOnStartup", false);
             Set("UserDefaultIconTemplate", "Classic");
@@ -55,6 +54,22 @@ namespace Dune_Explorer_2.Tests
             // Shown, so that the "modified" label can be visible.
             form.Show();
             return form;
+        }
+
+        /// <summary>
+        /// The templates read their pictures under Application.StartupPath, which is the test
+        /// host's folder here; an absolute folder setting makes Path.Combine use the shipped copy.
+        /// </summary>
+        protected void ShippedTemplates()
+        {
+            Set("IconsTemplateFolder", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IconTemplates"));
+            Set("SynopsisTemplateFolder", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SynopsisTemplates"));
+        }
+
+        protected static T Load<T>(string folder, string file)
+        {
+            using (TextReader reader = new StreamReader(Path.Combine(folder, file)))
+                return (T)new XmlSerializer(typeof(T)).Deserialize(reader);
         }
 
         /// <summary>A picture of one colour.</summary>

@@ -8,11 +8,6 @@ using Xunit;
 
 namespace Dune_Explorer_2.Tests
 {
-    /// <summary>The user settings and the shown forms are the whole process's, so these tests run alone.</summary>
-    [CollectionDefinition("Settings", DisableParallelization = true)]
-    public class SettingsCollection { }
-
-    [Collection("Settings")]
     public class ParametersAndSynopsisTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "dune-param-" + Guid.NewGuid().ToString("N"));

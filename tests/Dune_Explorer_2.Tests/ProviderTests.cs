@@ -29,6 +29,12 @@ namespace Dune_Explorer_2.Tests
         {
             listener.Close();
         }
+
+        /// <summary>The shipped provider file's text, pointed at this site's port.</summary>
+        public string ProviderText()
+        {
+            return File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Providers", "MovieSite.dll.ini")).Replace("http://127.0.0.1:8642", Site);
+        }
     }
 
     public class ProviderTests : IClassFixture<MovieSiteFixture>, IDisposable
@@ -49,8 +55,7 @@ namespace Dune_Explorer_2.Tests
         /// <summary>A copy of the shipped provider file pointed at the test's port, with optional edits.</summary>
         private MyMP Provider(Func<string, string> edit = null)
         {
-            string text = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Providers", "MovieSite.dll.ini"));
-            text = text.Replace("http://127.0.0.1:8642", site.Site);
+            string text = site.ProviderText();
             File.WriteAllText(providerFile, edit == null ? text : edit(text));
             return new MyMP(providerFile);
         }

@@ -22,11 +22,6 @@ namespace Dune_Explorer_2.Tests
             Set("UserHideDuneInterface", false);
         }
 
-        private static void WritePicture(string path, int size)
-        {
-            using (Bitmap b = new Bitmap(size, size)) b.Save(path, System.Drawing.Imaging.ImageFormat.Png);
-        }
-
         // A folder of the library holding the given movie files.
         private void Folder(string name, params string[] movies)
         {
@@ -134,8 +129,9 @@ namespace Dune_Explorer_2.Tests
             foreach (string name in new[] { "Alien", "Series" })
             {
                 Directory.CreateDirectory(Path.Combine(root, name));
-                WritePicture(Path.Combine(root, name, ".Icon.png"), name == "Alien" ? 300 : 200);
-                WritePicture(Path.Combine(root, name, ".Background.jpg"), 8);
+                int size = name == "Alien" ? 300 : 200;
+                Picture(size, size, Color.Red).Save(Path.Combine(root, name, ".Icon.png"));
+                Picture(8, 8, Color.Blue).Save(Path.Combine(root, name, ".Background.jpg"));
             }
             int cols = 0, rows = 0;
 

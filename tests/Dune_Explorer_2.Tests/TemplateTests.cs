@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
-using System.IO;
-using System.Xml.Serialization;
 using Dune_Explorer_2;
 using Dune_Explorer_2.Properties;
 using Xunit;
@@ -13,17 +11,8 @@ namespace Dune_Explorer_2.Tests
     {
         public TemplateTests()
         {
-            // The templates read their pictures under Application.StartupPath, which is the test
-            // host's folder here; an absolute folder setting makes Path.Combine use the shipped copy.
-            Set("IconsTemplateFolder", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IconTemplates"));
-            Set("SynopsisTemplateFolder", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SynopsisTemplates"));
+            ShippedTemplates();
             Set("UserDefautIconSize", 300);
-        }
-
-        private static T Load<T>(string folder, string file)
-        {
-            using (TextReader reader = new StreamReader(Path.Combine(folder, file)))
-                return (T)new XmlSerializer(typeof(T)).Deserialize(reader);
         }
 
         [Fact]
