@@ -71,7 +71,7 @@ namespace Dune_Explorer_2
 
             // Start Working thread
             MethodInvoker startWork = new MethodInvoker(DoWork);
-            startWork.BeginInvoke(new AsyncCallback(GenerationFinished), null);
+            startWork.BeginInvoke(new AsyncCallback(GenerationFinished), startWork);
 
         }
 
@@ -138,10 +138,9 @@ namespace Dune_Explorer_2
                 {
                     if (blnIgnoreParenthesis)
                     {
-                        // Cuts from just before the first "(" up to the last ")". Example: "Alien
-                        // (1979) HD" becomes "Alien" + " HD". Max(0, ...) keeps Substring from
-                        // failing when "(" is the first character.
-                        strMovieFound = dirInfo.Name.Substring(0, Math.Max(0, dirInfo.Name.IndexOf("(") - 1)) + dirInfo.Name.Substring(dirInfo.Name.LastIndexOf(")") + 1);
+                        // Cuts from the first "(" up to the last ")", with the spaces before it.
+                        // Example: "Alien (1979) HD" becomes "Alien" + " HD".
+                        strMovieFound = dirInfo.Name.Substring(0, dirInfo.Name.IndexOf("(")).TrimEnd() + dirInfo.Name.Substring(dirInfo.Name.LastIndexOf(")") + 1);
                     }
                     else strMovieFound = dirInfo.Name;
                 }
@@ -379,9 +378,8 @@ namespace Dune_Explorer_2
                             try
                             {
                                 XmlSerializer ser = new XmlSerializer(typeof(Synopsis));
-                                TextWriter writer = new StreamWriter(System.IO.Path.Combine(dirInfo.FullName, Properties.Settings.Default.SynopsisFile));
-                                ser.Serialize(writer, synoSynopsis);
-                                writer.Close();
+                                using (TextWriter writer = new StreamWriter(System.IO.Path.Combine(dirInfo.FullName, Properties.Settings.Default.SynopsisFile)))
+                                    ser.Serialize(writer, synoSynopsis);
                             }
                             catch (Exception) { ; }
                         }
@@ -553,7 +551,8 @@ namespace Dune_Explorer_2
         }
 
         /// <summary>
-        /// This is the AsyncCallback of the worker; it moves the wizard to step 5 on the UI thread.
+        /// This is the AsyncCallback of the worker; on the UI thread it moves the wizard to step 5,
+        /// or shows the worker's error and goes back to step 3.
         /// </summary>
         private void GenerationFinished(IAsyncResult result)
         {
@@ -564,7 +563,16 @@ namespace Dune_Explorer_2
             }
             else
             {
-                this.NextStep = "frmAutoGenerateStep5";
+                try
+                {
+                    ((MethodInvoker)result.AsyncState).EndInvoke(result);
+                    this.NextStep = "frmAutoGenerateStep5";
+                }
+                catch (Exception exc)
+                {
+                    ErrorHandling.HandleError(exc);
+                    this.NextStep = "frmAutoGenerateStep3";
+                }
                 Wizard.MoveNext();
             }
         }

@@ -31,9 +31,10 @@ namespace Dune_Explorer_2.Tests
         /// <summary>
         /// Runs the wizard from step 1 to step 5 with the choices kept in the settings. Step 3's
         /// confirmation box would block, so its ValidateStep handler is dropped and Next then moves
-        /// on as it does after a Yes.
+        /// on as it does after a Yes. Returns the step shown once step 4 is done (3 or 5); error
+        /// boxes are closed.
         /// </summary>
-        private void Generate(bool ignoreParenthesis, bool saveSynoInfo)
+        private string Generate(bool ignoreParenthesis, bool saveSynoInfo, string folder = null)
         {
             // The provider file lies loose in the library's root, where the scan looks at folders only.
             string provider = Path.Combine(root, "MovieSite.dll.ini");
@@ -52,7 +53,8 @@ namespace Dune_Explorer_2.Tests
             WindowsFormsSynchronizationContext.AutoInstall = false;
             try
             {
-                using (frmAutoGenerate wizard = new frmAutoGenerate(root, new StringCollection { provider },
+                using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer())
+                using (frmAutoGenerate wizard = new frmAutoGenerate(folder ?? root, new StringCollection { provider },
                     Load<IconTemplate>(Settings.Default.IconsTemplateFolder, Settings.Default.IconsTemplateXML),
                     Load<TemplateSynopsis>(Settings.Default.SynopsisTemplateFolder, Settings.Default.SynopsisTemplateXML), new ImageList()))
                 {
@@ -61,14 +63,21 @@ namespace Dune_Explorer_2.Tests
                     wizard.MoveNext();
                     typeof(BaseStep).GetField("ValidateStep", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(wizard.GetStep("frmAutoGenerateStep3"), null);
                     wizard.MoveNext();
-                    Assert.True(wizard.GetStep("frmAutoGenerateStep4").Visible);
+                    BaseStep step4 = wizard.GetStep("frmAutoGenerateStep4");
+                    Assert.True(step4.Visible);
+                    closer.Tick += delegate
+                    {
+                        foreach (Form box in Application.OpenForms)
+                            if (!(box is frmAutoGenerate)) { box.Close(); break; }
+                    };
+                    closer.Start();
                     DateTime end = DateTime.Now.AddSeconds(60);
-                    while (!wizard.GetStep("frmAutoGenerateStep5").Visible && DateTime.Now < end)
+                    while (step4.Visible && DateTime.Now < end)
                     {
                         Application.DoEvents();
                         Thread.Sleep(10);
                     }
-                    Assert.True(wizard.GetStep("frmAutoGenerateStep5").Visible);
+                    return wizard.GetStep("frmAutoGenerateStep5").Visible ? "frmAutoGenerateStep5" : wizard.GetStep("frmAutoGenerateStep3").Visible ? "frmAutoGenerateStep3" : null;
                 }
             }
             finally
@@ -85,7 +94,7 @@ namespace Dune_Explorer_2.Tests
             string done = Movie("Paper Moons", "moons.mkv");
             File.WriteAllText(Path.Combine(done, "dune_folder.txt"), "icon_path=.Icon.jpg\r\n");
 
-            Generate(true, true);
+            Assert.Equal("frmAutoGenerateStep5", Generate(true, true));
 
             foreach (string folder in new[] { harbour, orchard })
             {
@@ -110,13 +119,17 @@ namespace Dune_Explorer_2.Tests
             string harbour = Movie("Silent Harbour (2004)", "harbour.mkv");
             string orchard = Movie("Last_Orchard", "orchard.avi");
 
-            Generate(false, false);
+            Assert.Equal("frmAutoGenerateStep5", Generate(false, false));
 
             Assert.False(File.Exists(Path.Combine(harbour, ".Icon.png")));
             Assert.True(File.Exists(Path.Combine(orchard, ".Icon.png")));
             Assert.True(File.Exists(Path.Combine(orchard, ".Background.png")));
             Assert.False(File.Exists(Path.Combine(orchard, ".IconSource.png")));
             Assert.False(File.Exists(Path.Combine(orchard, ".Synopsis.xml")));
+
+            // A folder that is not there fails the generation: its error is shown and the wizard
+            // goes back to step 3.
+            Assert.Equal("frmAutoGenerateStep3", Generate(false, false, Path.Combine(root, "Gone")));
         }
     }
 }
