@@ -1563,7 +1563,7 @@ namespace Dune_Explorer_2
                 int intY = this.PointToClient(new Point(e.X, e.Y)).Y;
                 // Only the first dropped file is used. The icon drop resets the icon template to
                 // the default before rendering.
-                if (intX >= (this.Width - picIcon.Width) && intX <= this.Width && intY >= (this.Height - picSynopsis.Height - picIcon.Height) && intY <= (this.Height - picSynopsis.Height))
+                if (intX >= (this.Width - picIcon.Width - 3) && intX <= (this.Width - 3) && intY >= (this.Height - staStrip.Height - picSynopsis.Height - picIcon.Height - 40) && intY <= (this.Height - staStrip.Height - picSynopsis.Height - 40))
                 {
                     try
                     {
@@ -1587,7 +1587,7 @@ namespace Dune_Explorer_2
                     }
 
                 }
-                else if (intX >= (this.Width - picSynopsis.Width) && intX <= this.Width && intY >= (this.Height - picSynopsis.Height) && intY <= this.Height)
+                else if (intX >= (this.Width - picSynopsis.Width) && intX <= this.Width && intY >= (this.Height - staStrip.Height - picSynopsis.Height - 40) && intY <= (this.Height - staStrip.Height - 40))
                 {
                     try
                     {
@@ -2117,6 +2117,7 @@ namespace Dune_Explorer_2
                 imgJacket = null;
                 if (picSynopsis.Image != null)
                     picSynopsis.Image.Dispose();
+                tscboTemplateSynopsis.SelectedItem = Properties.Settings.Default.UserDefaultSynopsisTemplate;
                 picSynopsis.Image = tplSynopsis.ApplyTemplate(tscboTemplateSynopsis.SelectedItem.ToString(), (Bitmap)imgJacket, (Bitmap)imgBackground, currentSyno);
                 picSynopsis.SizeMode = PictureBoxSizeMode.Zoom;
                 tStripModifiedLabel.Visible = true;
@@ -2134,6 +2135,7 @@ namespace Dune_Explorer_2
                 imgBackground = null;
                 if (picSynopsis.Image != null)
                     picSynopsis.Image.Dispose();
+                tscboTemplateSynopsis.SelectedItem = Properties.Settings.Default.UserDefaultSynopsisTemplate;
                 picSynopsis.Image = tplSynopsis.ApplyTemplate(tscboTemplateSynopsis.SelectedItem.ToString(), (Bitmap)imgJacket, (Bitmap)imgBackground, currentSyno);
                 picSynopsis.SizeMode = PictureBoxSizeMode.Zoom;
                 tStripModifiedLabel.Visible = true;
