@@ -2369,30 +2369,33 @@ namespace Dune_Explorer_2
                 if (tplType == TemplateMassUpdateType.Synopsis || tplType == TemplateMassUpdateType.Both)
                 {
                     // A background needs the dune folder file, the raw poster and the synopsis
-                    // XML. The raw background is optional.
+                    // XML. The raw background is optional. Errors for a folder are ignored so the
+                    // rest continue.
                     if (File.Exists(Path.Combine(nodeCurrent.FullPath, Properties.Settings.Default.DuneFolderFilename)) && File.Exists(Path.Combine(nodeCurrent.FullPath, Properties.Settings.Default.PosterFile)) && File.Exists(Path.Combine(nodeCurrent.FullPath, Properties.Settings.Default.SynopsisFile)))
-                    {
-                        DuneFolder mvDuneFld;
-                        Image imgJac;
-                        Synopsis mvSyno = new Synopsis();
-                        Image imgSynoBg;
-                        Image imgBg = null;
-
-                        mvDuneFld = new DuneFolder(Path.Combine(nodeCurrent.FullPath, Properties.Settings.Default.DuneFolderFilename));
-                        imgJac = ImageTools.LoadBitmap(Path.Combine(nodeCurrent.FullPath, Properties.Settings.Default.PosterFile));
-                        XmlSerializer serializer = new XmlSerializer(typeof(Synopsis));
-                        TextReader reader = new StreamReader(Path.Combine(nodeCurrent.FullPath, Properties.Settings.Default.SynopsisFile));
-                        mvSyno = (Synopsis)serializer.Deserialize(reader);
-                        reader.Close();
-                        // A folder without a saved background is rendered with a null background.
-                        if (File.Exists(Path.Combine(nodeCurrent.FullPath, Properties.Settings.Default.BackgroundFile)))
+                        try
                         {
-                            imgBg = ImageTools.LoadBitmap(Path.Combine(nodeCurrent.FullPath, Properties.Settings.Default.BackgroundFile));
+                            DuneFolder mvDuneFld;
+                            Image imgJac;
+                            Synopsis mvSyno = new Synopsis();
+                            Image imgSynoBg;
+                            Image imgBg = null;
+
+                            mvDuneFld = new DuneFolder(Path.Combine(nodeCurrent.FullPath, Properties.Settings.Default.DuneFolderFilename));
+                            imgJac = ImageTools.LoadBitmap(Path.Combine(nodeCurrent.FullPath, Properties.Settings.Default.PosterFile));
+                            XmlSerializer serializer = new XmlSerializer(typeof(Synopsis));
+                            using (TextReader reader = new StreamReader(Path.Combine(nodeCurrent.FullPath, Properties.Settings.Default.SynopsisFile)))
+                                mvSyno = (Synopsis)serializer.Deserialize(reader);
+                            // A folder without a saved background is rendered with a null background.
+                            if (File.Exists(Path.Combine(nodeCurrent.FullPath, Properties.Settings.Default.BackgroundFile)))
+                            {
+                                imgBg = ImageTools.LoadBitmap(Path.Combine(nodeCurrent.FullPath, Properties.Settings.Default.BackgroundFile));
+                            }
+                            imgSynoBg = tplSynopsis.ApplyTemplate(strTplSyno, (Bitmap)imgJac, (Bitmap)imgBg, mvSyno);
+                            // Overwrites the file named by the folder's background_path.
+                            ImageTools.SaveImage(imgSynoBg, Path.Combine(nodeCurrent.FullPath, mvDuneFld.background_path));
                         }
-                        imgSynoBg = tplSynopsis.ApplyTemplate(strTplSyno, (Bitmap)imgJac, (Bitmap)imgBg, mvSyno);
-                        // Overwrites the file named by the folder's background_path.
-                        ImageTools.SaveImage(imgSynoBg, Path.Combine(nodeCurrent.FullPath, mvDuneFld.background_path));
-                    }
+                        catch (Exception)
+                        { }
                 }
             }
 

@@ -243,7 +243,12 @@ namespace Dune_Explorer_2.Tests
             Picture(100, 150, Color.Green).Save(Path.Combine(alien, ".PosterSource.png"));
             using (StreamWriter writer = new StreamWriter(Path.Combine(alien, ".Synopsis.xml")))
                 new XmlSerializer(typeof(Synopsis)).Serialize(writer, new Synopsis { title = "Alien" });
-            foreach (string folder in new[] { alien, Path.Combine(root, "Heat") })
+            // A folder before Alien whose synopsis file is cut short: skipped, the others still done.
+            Folder("Aardvark", "Aardvark.mkv");
+            string aardvark = Path.Combine(root, "Aardvark");
+            Picture(100, 150, Color.Green).Save(Path.Combine(aardvark, ".PosterSource.png"));
+            File.WriteAllText(Path.Combine(aardvark, ".Synopsis.xml"), "<Synopsis><title>Aard");
+            foreach (string folder in new[] { aardvark, alien, Path.Combine(root, "Heat") })
             {
                 File.WriteAllText(Path.Combine(folder, "dune_folder.txt"), "icon_path=.Icon.png\nbackground_path=.Background.png\n");
                 Picture(300, 300, Color.Blue).Save(Path.Combine(folder, ".Icon.png"));
