@@ -148,11 +148,13 @@ namespace Dune_Explorer_2
 
             tscboTemplateIcon.Items.Clear();
             tscboTemplateIcon.Items.Add("None");
-            // Each icon template name becomes a combo entry after "None".
-            foreach (DuneIcon tmpIcon in tplIcon.icons)
-            {
-                tscboTemplateIcon.Items.Add(tmpIcon.name);
-            }
+            // Each icon template name becomes a combo entry after "None"; without an icon template
+            // file "None" stays alone.
+            if (tplIcon != null)
+                foreach (DuneIcon tmpIcon in tplIcon.icons)
+                {
+                    tscboTemplateIcon.Items.Add(tmpIcon.name);
+                }
             tscboTemplateIcon.SelectedIndex = 0;
 
             tscboTemplateSynopsis.Items.Clear();

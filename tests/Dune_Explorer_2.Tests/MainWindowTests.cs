@@ -56,7 +56,7 @@ namespace Dune_Explorer_2.Tests
         }
 
         [Fact]
-        public void AboutBoxTickBoxIsShowAtStart()
+        public void AboutBoxTickBoxIsShowAtStartAndTemplatesLoadWithoutIconTemplateFile()
         {
             Set("UserShowOnStartup", true);
             using (frmAPropos box = new frmAPropos())
@@ -66,6 +66,14 @@ namespace Dune_Explorer_2.Tests
                 Assert.True(tick.Checked);
                 tick.Checked = false;
                 Assert.False(Settings.Default.UserShowOnStartup);
+            }
+
+            using (frmMain form = MainWindow())
+            {
+                Set("IconsTemplateXML", "Missing.xml");
+                Call(form, "LoadTemplates");
+                Assert.Equal(1, Field<ToolStripComboBox>(form, "tscboTemplateIcon").Items.Count);
+                Assert.Equal("Classic", Field<ToolStripComboBox>(form, "tscboTemplateSynopsis").SelectedItem);
             }
         }
     }
