@@ -2515,7 +2515,7 @@ namespace Dune_Explorer_2
                         tmpSynopsis.duration = 0;
                     }
                     tmpSynopsis.cast = "";
-                    if (movInfo.Actors != null)
+                    if (movInfo.Actors != null && movInfo.Actors.Count > 0)
                     {
                         foreach (string tmpCast in movInfo.Actors)
                         {
@@ -2527,7 +2527,7 @@ namespace Dune_Explorer_2
                         tmpSynopsis.cast = tmpSynopsis.cast.Substring(2);
                     }
                     tmpSynopsis.director = "";
-                    if (movInfo.Directors != null)
+                    if (movInfo.Directors != null && movInfo.Directors.Count > 0)
                     {
                         foreach (string tmpDirector in movInfo.Directors)
                         {
@@ -2536,7 +2536,7 @@ namespace Dune_Explorer_2
                         tmpSynopsis.director = tmpSynopsis.director.Substring(2);
                     }
                     tmpSynopsis.genres = "";
-                    if (movInfo.Genres != null)
+                    if (movInfo.Genres != null && movInfo.Genres.Count > 0)
                     {
                         foreach (string tmpGenre in movInfo.Genres)
                         {
