@@ -189,8 +189,7 @@ namespace Dune_Explorer_2
                                 {
                                     // The downloaded cover is kept in imgIcon and used again for
                                     // the synopsis render and the saved copies below.
-                                    imgIcon = Image.FromStream(System.Net.WebRequest.Create(movieInfoO.CoverLinkFront[0]).
-                                       GetResponse().GetResponseStream());
+                                    imgIcon = Image.FromStream(new MemoryStream(new System.Net.WebClient().DownloadData(movieInfoO.CoverLinkFront[0])));
                                 }
 
                                 if (imgIcon != null)
@@ -321,8 +320,7 @@ namespace Dune_Explorer_2
                             {
                                 if (!string.IsNullOrEmpty(movieInfoO.BackgroundLinkFront[0]))
                                 {
-                                    imgBackground = Image.FromStream(System.Net.WebRequest.Create(movieInfoO.BackgroundLinkFront[0]).
-                                      GetResponse().GetResponseStream());
+                                    imgBackground = Image.FromStream(new MemoryStream(new System.Net.WebClient().DownloadData(movieInfoO.BackgroundLinkFront[0])));
                                 }
                             }
                         }

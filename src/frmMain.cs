@@ -2433,7 +2433,7 @@ namespace Dune_Explorer_2
                     {
                         if (!String.IsNullOrEmpty(movInfo.CoverLinkFront[0]))
                         {
-                            tmpIcon = System.Drawing.Image.FromStream(System.Net.WebRequest.Create((movInfo.CoverLinkFront[0]).ToString()).GetResponse().GetResponseStream());
+                            tmpIcon = System.Drawing.Image.FromStream(new MemoryStream(new System.Net.WebClient().DownloadData((movInfo.CoverLinkFront[0]).ToString())));
                         }
                     }
                 }
@@ -2461,7 +2461,7 @@ namespace Dune_Explorer_2
                             // With exactly one cover, it is downloaded a second time into a
                             // separate image rather than shared with tmpIcon, so the icon and the
                             // jacket can each be disposed on their own.
-                            tmpJacket = System.Drawing.Image.FromStream(System.Net.WebRequest.Create((movInfo.CoverLinkFront[0]).ToString()).GetResponse().GetResponseStream());
+                            tmpJacket = System.Drawing.Image.FromStream(new MemoryStream(new System.Net.WebClient().DownloadData((movInfo.CoverLinkFront[0]).ToString())));
                         }
                     }
                     else
@@ -2482,7 +2482,7 @@ namespace Dune_Explorer_2
                     {
                         if (!String.IsNullOrEmpty(movInfo.BackgroundLinkFront[0]))
                         {
-                            tmpBackground = System.Drawing.Image.FromStream(System.Net.WebRequest.Create((movInfo.BackgroundLinkFront[0]).ToString()).GetResponse().GetResponseStream());
+                            tmpBackground = System.Drawing.Image.FromStream(new MemoryStream(new System.Net.WebClient().DownloadData((movInfo.BackgroundLinkFront[0]).ToString())));
                         }
                     }
                     else
