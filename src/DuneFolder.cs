@@ -549,6 +549,7 @@ namespace Dune_Explorer_2
                         Rows = 2;
                     }
                 }
+                BMPicon.Dispose();
             }
             catch(Exception)
             {

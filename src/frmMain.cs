@@ -76,9 +76,8 @@ namespace Dune_Explorer_2
                 if (File.Exists(Path.Combine(Application.StartupPath, Properties.Settings.Default.ScanFilename)))
                 {
                     XmlSerializer serializer = new XmlSerializer(typeof(MovieTree));
-                    TextReader reader = new StreamReader(Path.Combine(Application.StartupPath, Properties.Settings.Default.ScanFilename));
-                    mviTree = (MovieTree)serializer.Deserialize(reader);
-                    reader.Close();
+                    using (TextReader reader = new StreamReader(Path.Combine(Application.StartupPath, Properties.Settings.Default.ScanFilename)))
+                        mviTree = (MovieTree)serializer.Deserialize(reader);
                     FillTreeview();
                 }
 
@@ -286,10 +285,10 @@ namespace Dune_Explorer_2
                 //si Ignorer les () était sélectionné, on recalule et on filtre le nom
                 if (Properties.Settings.Default.UserIgnoreParenthesis && treeViewMovie.SelectedNode.Text.Contains("(") && treeViewMovie.SelectedNode.Text.Contains(")"))
                 {
-                    // Cuts from the character before the first "(" to after the last ")". For
-                    // example, "Alien (1979)" gives start 5 and end 12, leaving "Alien" with the
-                    // separating space also dropped.
-                    int start = treeViewMovie.SelectedNode.Text.IndexOf("(") - 1;
+                    // Cuts from the character before the first "(" (from the "(" itself when it
+                    // starts the name) to after the last ")". For example, "Alien (1979)" gives
+                    // start 5 and end 12, leaving "Alien" with the separating space also dropped.
+                    int start = Math.Max(treeViewMovie.SelectedNode.Text.IndexOf("(") - 1, 0);
                     int end = treeViewMovie.SelectedNode.Text.LastIndexOf(")") + 1;
                     strCurrentMovie = treeViewMovie.SelectedNode.Text.Substring(0, start) + treeViewMovie.SelectedNode.Text.Substring(end);
                 }
@@ -2363,6 +2362,8 @@ namespace Dune_Explorer_2
                             imgIco = ImageTools.LoadBitmap(Path.Combine(nodeCurrent.FullPath, Properties.Settings.Default.IconFile));
                             imgIcoNew = tplIcon.ApplyTemplate(imgIco, strTplIcon);
                             ImageTools.SaveImage(imgIcoNew, Path.Combine(nodeCurrent.FullPath, mvDuneFld.icon_path));
+                            imgIco.Dispose();
+                            imgIcoNew.Dispose();
                         }
                         catch (Exception)
                         { }
@@ -2395,6 +2396,10 @@ namespace Dune_Explorer_2
                             imgSynoBg = tplSynopsis.ApplyTemplate(strTplSyno, (Bitmap)imgJac, (Bitmap)imgBg, mvSyno);
                             // Overwrites the file named by the folder's background_path.
                             ImageTools.SaveImage(imgSynoBg, Path.Combine(nodeCurrent.FullPath, mvDuneFld.background_path));
+                            imgJac.Dispose();
+                            if (imgBg != null)
+                                imgBg.Dispose();
+                            imgSynoBg.Dispose();
                         }
                         catch (Exception)
                         { }

@@ -345,7 +345,7 @@ namespace Dune_Explorer_2
             {
                 foreach (string s in Properties.Settings.Default.UserProviders)
                 {
-                    if (s.Contains(lstUserProviders.Items[i].SubItems[0].Text))
+                    if (s == lstUserProviders.Items[i].SubItems[0].Text)
                     {
                         lstUserProviders.Items[i].Checked = true;
                     }
