@@ -76,9 +76,8 @@ namespace Dune_Explorer_2
                 if (File.Exists(Path.Combine(Application.StartupPath, Properties.Settings.Default.ScanFilename)))
                 {
                     XmlSerializer serializer = new XmlSerializer(typeof(MovieTree));
-                    TextReader reader = new StreamReader(Path.Combine(Application.StartupPath, Properties.Settings.Default.ScanFilename));
-                    mviTree = (MovieTree)serializer.Deserialize(reader);
-                    reader.Close();
+                    using (TextReader reader = new StreamReader(Path.Combine(Application.StartupPath, Properties.Settings.Default.ScanFilename)))
+                        mviTree = (MovieTree)serializer.Deserialize(reader);
                     FillTreeview();
                 }
 
@@ -148,11 +147,13 @@ namespace Dune_Explorer_2
 
             tscboTemplateIcon.Items.Clear();
             tscboTemplateIcon.Items.Add("None");
-            // Each icon template name becomes a combo entry after "None".
-            foreach (DuneIcon tmpIcon in tplIcon.icons)
-            {
-                tscboTemplateIcon.Items.Add(tmpIcon.name);
-            }
+            // Each icon template name becomes a combo entry after "None"; without an icon template
+            // file "None" stays alone.
+            if (tplIcon != null)
+                foreach (DuneIcon tmpIcon in tplIcon.icons)
+                {
+                    tscboTemplateIcon.Items.Add(tmpIcon.name);
+                }
             tscboTemplateIcon.SelectedIndex = 0;
 
             tscboTemplateSynopsis.Items.Clear();
@@ -284,10 +285,10 @@ namespace Dune_Explorer_2
                 //si Ignorer les () était sélectionné, on recalule et on filtre le nom
                 if (Properties.Settings.Default.UserIgnoreParenthesis && treeViewMovie.SelectedNode.Text.Contains("(") && treeViewMovie.SelectedNode.Text.Contains(")"))
                 {
-                    // Cuts from the character before the first "(" to after the last ")". For
-                    // example, "Alien (1979)" gives start 5 and end 12, leaving "Alien" with the
-                    // separating space also dropped.
-                    int start = treeViewMovie.SelectedNode.Text.IndexOf("(") - 1;
+                    // Cuts from the character before the first "(" (from the "(" itself when it
+                    // starts the name) to after the last ")". For example, "Alien (1979)" gives
+                    // start 5 and end 12, leaving "Alien" with the separating space also dropped.
+                    int start = Math.Max(treeViewMovie.SelectedNode.Text.IndexOf("(") - 1, 0);
                     int end = treeViewMovie.SelectedNode.Text.LastIndexOf(")") + 1;
                     strCurrentMovie = treeViewMovie.SelectedNode.Text.Substring(0, start) + treeViewMovie.SelectedNode.Text.Substring(end);
                 }
@@ -1563,7 +1564,7 @@ namespace Dune_Explorer_2
                 int intY = this.PointToClient(new Point(e.X, e.Y)).Y;
                 // Only the first dropped file is used. The icon drop resets the icon template to
                 // the default before rendering.
-                if (intX >= (this.Width - picIcon.Width) && intX <= this.Width && intY >= (this.Height - picSynopsis.Height - picIcon.Height) && intY <= (this.Height - picSynopsis.Height))
+                if (intX >= (this.Width - picIcon.Width - 3) && intX <= (this.Width - 3) && intY >= (this.Height - staStrip.Height - picSynopsis.Height - picIcon.Height - 40) && intY <= (this.Height - staStrip.Height - picSynopsis.Height - 40))
                 {
                     try
                     {
@@ -1587,7 +1588,7 @@ namespace Dune_Explorer_2
                     }
 
                 }
-                else if (intX >= (this.Width - picSynopsis.Width) && intX <= this.Width && intY >= (this.Height - picSynopsis.Height) && intY <= this.Height)
+                else if (intX >= (this.Width - picSynopsis.Width) && intX <= this.Width && intY >= (this.Height - staStrip.Height - picSynopsis.Height - 40) && intY <= (this.Height - staStrip.Height - 40))
                 {
                     try
                     {
@@ -2117,6 +2118,7 @@ namespace Dune_Explorer_2
                 imgJacket = null;
                 if (picSynopsis.Image != null)
                     picSynopsis.Image.Dispose();
+                tscboTemplateSynopsis.SelectedItem = Properties.Settings.Default.UserDefaultSynopsisTemplate;
                 picSynopsis.Image = tplSynopsis.ApplyTemplate(tscboTemplateSynopsis.SelectedItem.ToString(), (Bitmap)imgJacket, (Bitmap)imgBackground, currentSyno);
                 picSynopsis.SizeMode = PictureBoxSizeMode.Zoom;
                 tStripModifiedLabel.Visible = true;
@@ -2134,6 +2136,7 @@ namespace Dune_Explorer_2
                 imgBackground = null;
                 if (picSynopsis.Image != null)
                     picSynopsis.Image.Dispose();
+                tscboTemplateSynopsis.SelectedItem = Properties.Settings.Default.UserDefaultSynopsisTemplate;
                 picSynopsis.Image = tplSynopsis.ApplyTemplate(tscboTemplateSynopsis.SelectedItem.ToString(), (Bitmap)imgJacket, (Bitmap)imgBackground, currentSyno);
                 picSynopsis.SizeMode = PictureBoxSizeMode.Zoom;
                 tStripModifiedLabel.Visible = true;
@@ -2359,6 +2362,8 @@ namespace Dune_Explorer_2
                             imgIco = ImageTools.LoadBitmap(Path.Combine(nodeCurrent.FullPath, Properties.Settings.Default.IconFile));
                             imgIcoNew = tplIcon.ApplyTemplate(imgIco, strTplIcon);
                             ImageTools.SaveImage(imgIcoNew, Path.Combine(nodeCurrent.FullPath, mvDuneFld.icon_path));
+                            imgIco.Dispose();
+                            imgIcoNew.Dispose();
                         }
                         catch (Exception)
                         { }
@@ -2367,30 +2372,37 @@ namespace Dune_Explorer_2
                 if (tplType == TemplateMassUpdateType.Synopsis || tplType == TemplateMassUpdateType.Both)
                 {
                     // A background needs the dune folder file, the raw poster and the synopsis
-                    // XML. The raw background is optional.
+                    // XML. The raw background is optional. Errors for a folder are ignored so the
+                    // rest continue.
                     if (File.Exists(Path.Combine(nodeCurrent.FullPath, Properties.Settings.Default.DuneFolderFilename)) && File.Exists(Path.Combine(nodeCurrent.FullPath, Properties.Settings.Default.PosterFile)) && File.Exists(Path.Combine(nodeCurrent.FullPath, Properties.Settings.Default.SynopsisFile)))
-                    {
-                        DuneFolder mvDuneFld;
-                        Image imgJac;
-                        Synopsis mvSyno = new Synopsis();
-                        Image imgSynoBg;
-                        Image imgBg = null;
-
-                        mvDuneFld = new DuneFolder(Path.Combine(nodeCurrent.FullPath, Properties.Settings.Default.DuneFolderFilename));
-                        imgJac = ImageTools.LoadBitmap(Path.Combine(nodeCurrent.FullPath, Properties.Settings.Default.PosterFile));
-                        XmlSerializer serializer = new XmlSerializer(typeof(Synopsis));
-                        TextReader reader = new StreamReader(Path.Combine(nodeCurrent.FullPath, Properties.Settings.Default.SynopsisFile));
-                        mvSyno = (Synopsis)serializer.Deserialize(reader);
-                        reader.Close();
-                        // A folder without a saved background is rendered with a null background.
-                        if (File.Exists(Path.Combine(nodeCurrent.FullPath, Properties.Settings.Default.BackgroundFile)))
+                        try
                         {
-                            imgBg = ImageTools.LoadBitmap(Path.Combine(nodeCurrent.FullPath, Properties.Settings.Default.BackgroundFile));
+                            DuneFolder mvDuneFld;
+                            Image imgJac;
+                            Synopsis mvSyno = new Synopsis();
+                            Image imgSynoBg;
+                            Image imgBg = null;
+
+                            mvDuneFld = new DuneFolder(Path.Combine(nodeCurrent.FullPath, Properties.Settings.Default.DuneFolderFilename));
+                            imgJac = ImageTools.LoadBitmap(Path.Combine(nodeCurrent.FullPath, Properties.Settings.Default.PosterFile));
+                            XmlSerializer serializer = new XmlSerializer(typeof(Synopsis));
+                            using (TextReader reader = new StreamReader(Path.Combine(nodeCurrent.FullPath, Properties.Settings.Default.SynopsisFile)))
+                                mvSyno = (Synopsis)serializer.Deserialize(reader);
+                            // A folder without a saved background is rendered with a null background.
+                            if (File.Exists(Path.Combine(nodeCurrent.FullPath, Properties.Settings.Default.BackgroundFile)))
+                            {
+                                imgBg = ImageTools.LoadBitmap(Path.Combine(nodeCurrent.FullPath, Properties.Settings.Default.BackgroundFile));
+                            }
+                            imgSynoBg = tplSynopsis.ApplyTemplate(strTplSyno, (Bitmap)imgJac, (Bitmap)imgBg, mvSyno);
+                            // Overwrites the file named by the folder's background_path.
+                            ImageTools.SaveImage(imgSynoBg, Path.Combine(nodeCurrent.FullPath, mvDuneFld.background_path));
+                            imgJac.Dispose();
+                            if (imgBg != null)
+                                imgBg.Dispose();
+                            imgSynoBg.Dispose();
                         }
-                        imgSynoBg = tplSynopsis.ApplyTemplate(strTplSyno, (Bitmap)imgJac, (Bitmap)imgBg, mvSyno);
-                        // Overwrites the file named by the folder's background_path.
-                        ImageTools.SaveImage(imgSynoBg, Path.Combine(nodeCurrent.FullPath, mvDuneFld.background_path));
-                    }
+                        catch (Exception)
+                        { }
                 }
             }
 
@@ -2426,7 +2438,7 @@ namespace Dune_Explorer_2
                     {
                         if (!String.IsNullOrEmpty(movInfo.CoverLinkFront[0]))
                         {
-                            tmpIcon = System.Drawing.Image.FromStream(System.Net.WebRequest.Create((movInfo.CoverLinkFront[0]).ToString()).GetResponse().GetResponseStream());
+                            tmpIcon = System.Drawing.Image.FromStream(new MemoryStream(new System.Net.WebClient().DownloadData((movInfo.CoverLinkFront[0]).ToString())));
                         }
                     }
                 }
@@ -2454,7 +2466,7 @@ namespace Dune_Explorer_2
                             // With exactly one cover, it is downloaded a second time into a
                             // separate image rather than shared with tmpIcon, so the icon and the
                             // jacket can each be disposed on their own.
-                            tmpJacket = System.Drawing.Image.FromStream(System.Net.WebRequest.Create((movInfo.CoverLinkFront[0]).ToString()).GetResponse().GetResponseStream());
+                            tmpJacket = System.Drawing.Image.FromStream(new MemoryStream(new System.Net.WebClient().DownloadData((movInfo.CoverLinkFront[0]).ToString())));
                         }
                     }
                     else
@@ -2475,7 +2487,7 @@ namespace Dune_Explorer_2
                     {
                         if (!String.IsNullOrEmpty(movInfo.BackgroundLinkFront[0]))
                         {
-                            tmpBackground = System.Drawing.Image.FromStream(System.Net.WebRequest.Create((movInfo.BackgroundLinkFront[0]).ToString()).GetResponse().GetResponseStream());
+                            tmpBackground = System.Drawing.Image.FromStream(new MemoryStream(new System.Net.WebClient().DownloadData((movInfo.BackgroundLinkFront[0]).ToString())));
                         }
                     }
                     else
@@ -2508,7 +2520,7 @@ namespace Dune_Explorer_2
                         tmpSynopsis.duration = 0;
                     }
                     tmpSynopsis.cast = "";
-                    if (movInfo.Actors != null)
+                    if (movInfo.Actors != null && movInfo.Actors.Count > 0)
                     {
                         foreach (string tmpCast in movInfo.Actors)
                         {
@@ -2520,7 +2532,7 @@ namespace Dune_Explorer_2
                         tmpSynopsis.cast = tmpSynopsis.cast.Substring(2);
                     }
                     tmpSynopsis.director = "";
-                    if (movInfo.Directors != null)
+                    if (movInfo.Directors != null && movInfo.Directors.Count > 0)
                     {
                         foreach (string tmpDirector in movInfo.Directors)
                         {
@@ -2529,7 +2541,7 @@ namespace Dune_Explorer_2
                         tmpSynopsis.director = tmpSynopsis.director.Substring(2);
                     }
                     tmpSynopsis.genres = "";
-                    if (movInfo.Genres != null)
+                    if (movInfo.Genres != null && movInfo.Genres.Count > 0)
                     {
                         foreach (string tmpGenre in movInfo.Genres)
                         {
