@@ -138,9 +138,9 @@ namespace Dune_Explorer_2
                 {
                     if (blnIgnoreParenthesis)
                     {
-                        // Cuts from the first "(" up to the last ")", with the spaces before it.
-                        // Example: "Alien (1979) HD" becomes "Alien" + " HD".
-                        strMovieFound = dirInfo.Name.Substring(0, dirInfo.Name.IndexOf("(")).TrimEnd() + dirInfo.Name.Substring(dirInfo.Name.LastIndexOf(")") + 1);
+                        // Cuts from the first "(" up to the last ")", with the spaces or underscores
+                        // before it. Example: "Alien (1979) HD" becomes "Alien" + " HD".
+                        strMovieFound = dirInfo.Name.Substring(0, dirInfo.Name.IndexOf("(")).TrimEnd(' ', '_') + dirInfo.Name.Substring(dirInfo.Name.LastIndexOf(")") + 1);
                     }
                     else strMovieFound = dirInfo.Name;
                 }

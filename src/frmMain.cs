@@ -285,12 +285,12 @@ namespace Dune_Explorer_2
                 //si Ignorer les () était sélectionné, on recalule et on filtre le nom
                 if (Properties.Settings.Default.UserIgnoreParenthesis && treeViewMovie.SelectedNode.Text.Contains("(") && treeViewMovie.SelectedNode.Text.Contains(")"))
                 {
-                    // Cuts from the character before the first "(" (from the "(" itself when it
-                    // starts the name) to after the last ")". For example, "Alien (1979)" gives
-                    // start 5 and end 12, leaving "Alien" with the separating space also dropped.
-                    int start = Math.Max(treeViewMovie.SelectedNode.Text.IndexOf("(") - 1, 0);
+                    // Cuts from the first "(" to after the last ")", with the spaces or
+                    // underscores before it. For example, "Alien (1979)" gives start 6 and end 12,
+                    // leaving "Alien".
+                    int start = treeViewMovie.SelectedNode.Text.IndexOf("(");
                     int end = treeViewMovie.SelectedNode.Text.LastIndexOf(")") + 1;
-                    strCurrentMovie = treeViewMovie.SelectedNode.Text.Substring(0, start) + treeViewMovie.SelectedNode.Text.Substring(end);
+                    strCurrentMovie = treeViewMovie.SelectedNode.Text.Substring(0, start).TrimEnd(' ', '_') + treeViewMovie.SelectedNode.Text.Substring(end);
                 }
                 else
                 {
