@@ -519,7 +519,7 @@ namespace Dune_Explorer_2
 					
 				} 
 		}
-		private Encoding o_TitleEncoding;		
+		private Encoding o_TitleEncoding = Encoding.Default;		
 		/// <summary>
 		/// Read-only view of the encoding chosen through TitleEncoding.
 		/// </summary>
@@ -536,7 +536,7 @@ namespace Dune_Explorer_2
                 {
         			return "Default";
                 }
-        		return o_ContentEncoding.BodyName;
+        		return o_ContentEncoding.WebName;
 			}
 			
 			// Unlike TitleEncoding this match is case-sensitive, so "UTF-8" selects the default
@@ -557,7 +557,7 @@ namespace Dune_Explorer_2
 					
 				} 
 		}
-		private Encoding o_ContentEncoding;		
+		private Encoding o_ContentEncoding = Encoding.Default;		
 		/// <summary>
 		/// Read-only view of the encoding chosen through ContentEncoding.
 		/// </summary>

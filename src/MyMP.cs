@@ -279,7 +279,7 @@ namespace Dune_Explorer_2
                         oFound.Actors = null;
                     }
                     //Rating
-                    oFound.Rating = "";
+                    if (oFound.Rating == null) oFound.Rating = "";
                     if (b_SupportsRating && String.IsNullOrEmpty(oFound.Rating))
                     {
                         // The rating patterns are tried in order and the first one giving a

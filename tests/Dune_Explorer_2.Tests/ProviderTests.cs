@@ -74,6 +74,8 @@ namespace Dune_Explorer_2.Tests
             Assert.All(found, r => Assert.Equal("MovieSite", r.Provider));
             Assert.All(found, r => Assert.Equal(providerFile, r.ProviderPath));
             Assert.Empty(provider.Search("zzyzx unknown"));
+            // A provider file naming no encodings searches with the system default.
+            Assert.Equal(5, Provider(text => text.Replace("<TitleEncoding>utf-8</TitleEncoding>", "").Replace("<ContentEncoding>utf-8</ContentEncoding>", "")).Search("the").Count);
         }
 
         [Fact]
@@ -130,6 +132,10 @@ namespace Dune_Explorer_2.Tests
             Assert.Equal("95", single.Runtime);
             Assert.Equal(new[] { site.Site + "/img/3/poster1.png" }, single.CoverLinkFront);
             Assert.Equal(new[] { "" }, single.BackgroundLinkFront);
+
+            // Without plots every page is read; a later page without a rating keeps the first page's.
+            MovieInfo twoPages = Provider(text => text.Replace("<SupportsPlot>true", "<SupportsPlot>false")).Get(site.Site + "/film/1.html\n" + site.Site + "/film/1/posters.html\n");
+            Assert.Equal("7.8", twoPages.Rating);
         }
 
         [Theory]
