@@ -228,7 +228,7 @@ namespace Dune_Explorer_2
                         oFound.Description = "";
                     }
                     //Genres
-                    if (oFound.Genres == null || oFound.Genres.Count == 0)
+                    if (oFound.Genres == null || string.Concat(oFound.Genres) == "")
                     {
                         alGenres = new List<string>();
                         sValue = mUtils.GetRegexResult(sSourceCode, s_Pattern_Genre, oConfig.Genres_MultipleMatches);
@@ -236,7 +236,7 @@ namespace Dune_Explorer_2
                         // split below always works on commas whatever the site uses.
                         if (!string.IsNullOrEmpty(oConfig.Genres_Separator)) sValue = sValue.Replace(oConfig.Genres_Separator, ",");
                         // Splitting an empty result gives a list holding one empty string, not an
-                        // empty list, so Count is 1 and later pages will not refill the genres.
+                        // empty list; a later page still refills such a list.
                         alGenres.AddRange(mUtils.StripHTML(HttpUtility.HtmlDecode(sValue)).Split(','));
                         for (int iLoop = 0; iLoop <= alGenres.Count - 1; iLoop++)
                         {
@@ -247,7 +247,7 @@ namespace Dune_Explorer_2
                     if (b_SupportsCastAndDirector)
                     {
                         //Directors 
-                        if (oFound.Directors == null || oFound.Directors.Count == 0)
+                        if (oFound.Directors == null || string.Concat(oFound.Directors) == "")
                         {
                             alDirectors = new List<string>();
                             sValue = mUtils.GetRegexResult(sSourceCode, s_Pattern_Directors, oConfig.Directors_MultipleMatches);
@@ -260,7 +260,7 @@ namespace Dune_Explorer_2
                             oFound.Directors = alDirectors;
                         }
                         //Actors
-                        if (oFound.Actors == null || oFound.Actors.Count == 0)
+                        if (oFound.Actors == null || string.Concat(oFound.Actors) == "")
                         {
                             alActors = new List<string>();
                             sValue = mUtils.GetRegexResult(sSourceCode, s_Pattern_Actors, oConfig.Actors_MultipleMatches);
@@ -529,7 +529,7 @@ namespace Dune_Explorer_2
 
                                 System.Text.RegularExpressions.Match catchedMatch = myRegex.Matches(sSourceCode)[0];
                                 objRechercheFilm = new MovieInfoSearchResult();
-                                objRechercheFilm.Title = HttpUtility.HtmlDecode(catchedMatch.Groups[0].Value);
+                                objRechercheFilm.Title = HttpUtility.HtmlDecode(catchedMatch.Groups[1].Value);
                                 objRechercheFilm.Link = sURLSearch;
                                 objRechercheFilm.Language = oConfig.Language;
                                 objRechercheFilm.Provider = oConfig.Name;
@@ -628,7 +628,7 @@ namespace Dune_Explorer_2
             // the next file in ordinal name order.
             if (System.IO.File.Exists(Application.StartupPath + @"\xini.tmp"))
             {
-                s_LastFind = Application.StartupPath + @"\xini.tmp";
+                s_LastFind = Microsoft.VisualBasic.FileIO.FileSystem.ReadAllText(Application.StartupPath + @"\xini.tmp");
                 s_GoodLastWriteFile = s_LastFind;
             }
             foreach (string s_IniFiles in Microsoft.VisualBasic.FileIO.FileSystem.GetFiles(s_IniFile, Microsoft.VisualBasic.FileIO.SearchOption.SearchTopLevelOnly, "*.ini"))

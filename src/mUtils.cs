@@ -51,6 +51,7 @@ namespace Dune_Explorer_2
             catch (Exception)
             {
             }
+            WebBrowser.Dispose();
 
             return tmpstr;
         }
@@ -97,7 +98,7 @@ namespace Dune_Explorer_2
             string sLookFor = "";
 
             // on vire les retours chariot
-            sHTML = sHTML.Replace(Constants.vbLf, " ").Replace(Constants.vbCr, " ").Replace(Constants.vbTab, " ");
+            sTmpStr = sHTML.Replace(Constants.vbLf, " ").Replace(Constants.vbCr, " ").Replace(Constants.vbTab, " ");
 
             if (sHTML != "")
             {
@@ -308,7 +309,7 @@ namespace Dune_Explorer_2
                         }
                     }
 
-                    if (sTmpStr != "")
+                    if (sTmpStr.Replace(", ", "") != "")
                     {
                         sResult = sTmpStr;
                     }
