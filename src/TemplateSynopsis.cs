@@ -69,7 +69,7 @@ namespace Dune_Explorer_2
 
             // When a jacket is given, template.poster and template.posterReflection must both be
             // present, because neither is checked for null here.
-            if (bitJacket != null && template.poster.show)
+            if (bitJacket != null && (template.poster.show || template.posterReflection.show))
             {
                 if (template.poster.distortion != null)
                     bitJacketDistortion = QuadDistort.Distort(bitJacket,
@@ -81,8 +81,8 @@ namespace Dune_Explorer_2
                     bitJacketDistortion = (Bitmap)bitJacket.Clone();
                 
 
-                // This branch runs only when bitJacket is set and the poster is shown. In every
-                // other case bitReflexDistortion stays null.
+                // This branch runs only when bitJacket is set and the poster or its reflection is
+                // shown. In every other case bitReflexDistortion stays null.
                 if (template.posterReflection.distortion != null && template.posterReflection.show)
                     bitReflexDistortion = QuadDistort.Distort(bitJacket,
                         new Point(template.posterReflection.distortion.topLeftX, template.posterReflection.distortion.topLeftY),
@@ -100,11 +100,10 @@ namespace Dune_Explorer_2
 
                 if (template.posterReflection.gradient != null && template.posterReflection.show)
                 {
-                    // The locked area uses the reflection's target width and height, not the
-                    // bitmap's own size. That rectangle must fit inside bitReflexDistortion, or
-                    // LockBits throws.
+                    // The locked area is the whole reflection bitmap, which is drawn stretched
+                    // to the reflection's target rectangle later.
                     System.Drawing.Imaging.BitmapData bitData = bitReflexDistortion.LockBits(new Rectangle(0, 0,
-                        template.posterReflection.PositionWidth, template.posterReflection.PositionHeigth),
+                        bitReflexDistortion.Width, bitReflexDistortion.Height),
                     System.Drawing.Imaging.ImageLockMode.ReadWrite,
                     System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 
@@ -495,10 +494,10 @@ namespace Dune_Explorer_2
 
                         // A placeholder is the text between the first and the last percent sign.
                         // For example, "%Duration%" is looked up as the key "Duration" in the
-                        // Messages resources. The text needs at least two percent signs; with only
-                        // one, the computed length is -1 and Substring throws. Only that single
-                        // span is replaced, even if more placeholders follow.
-                        if(txt.text.Contains("%"))
+                        // Messages resources. A text with only one percent sign holds no
+                        // placeholder and is drawn as it is. Only that single span is replaced,
+                        // even if more placeholders follow.
+                        if(txt.text.IndexOf("%") != txt.text.LastIndexOf("%"))
                         {
                             string strKey = txt.text.Substring(txt.text.IndexOf("%") + 1, txt.text.LastIndexOf("%") - txt.text.IndexOf("%") -1);
                             // The replaced text is written back into the template object. A later

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.IO;
 using Dune_Explorer_2;
 using Dune_Explorer_2.Properties;
 using Xunit;
@@ -32,6 +33,10 @@ namespace Dune_Explorer_2.Tests
             Assert.Equal(new Size(300, 300), none.Size);
             Assert.Equal(Color.Blue.ToArgb(), none.GetPixel(150, 150).ToArgb());
             Assert.Equal(0, none.GetPixel(150, 40).A);
+            Set("UserDefautIconSize", 200);
+            none = (Bitmap)tpl.ApplyTemplate(Picture(400, 200, Color.Blue), "None");
+            Assert.Equal(Color.Blue.ToArgb(), none.GetPixel(190, 100).ToArgb());
+            Assert.Equal(0, none.GetPixel(100, 40).A);
 
             Assert.Null(tpl.ApplyTemplate(null, "Classic"));
         }
@@ -61,6 +66,17 @@ namespace Dune_Explorer_2.Tests
             Assert.Equal(Color.Red.ToArgb(), cinema.GetPixel(240, 790).ToArgb());
             Assert.Equal(0, cinema.GetPixel(700, 30).A);
             Assert.Contains(true, Pixels(cinema, new Rectangle(440, 990, 300, 36), c => c.R > 200));
+
+            // A hidden poster with its reflection shown, not distorted and larger than the cover,
+            // fading over the whole cover; a free text with one percent sign is drawn as it is.
+            File.WriteAllText(Path.Combine(root, "t.xml"), "<SynopsisTemplate><Synopsis name='Mirror'><Poster show='false'/><PosterReflection>"
+                + "<PositionWidth>400</PositionWidth><PositionHeight>600</PositionHeight><ImageGradient><From>200</From></ImageGradient></PosterReflection>"
+                + "<FreeText><Text>100%</Text><FontFamily>DejaVu Sans</FontFamily><FontSize>40</FontSize><FontColor><Alpha>255</Alpha><Red>255</Red></FontColor>"
+                + "<FontAlignment>Left</FontAlignment><PositionX>800</PositionX><PositionWidth>400</PositionWidth><PositionHeight>60</PositionHeight></FreeText></Synopsis></SynopsisTemplate>");
+            Bitmap mirror = (Bitmap)Load<TemplateSynopsis>(root, "t.xml").ApplyTemplate("Mirror", Picture(200, 300, Color.Red), null, syno);
+            Assert.InRange(mirror.GetPixel(200, 20).A, 150, 210);
+            Assert.Equal(0, mirror.GetPixel(200, 500).A);
+            Assert.Contains(true, Pixels(mirror, new Rectangle(800, 0, 200, 60), c => c.R > 200));
 
             Bitmap empty = (Bitmap)tpl.ApplyTemplate("Classic", null, null, null);
             Assert.Equal(0, empty.GetPixel(380, 500).A);
