@@ -56,18 +56,19 @@ namespace Dune_Explorer_2
             }
 
             // When no template has that name, a blank overlay the size of the source is used
-            // instead, and the image is scaled to fit a square of UserDefautIconSize and centred.
+            // instead, and the image is scaled to fit the 300-pixel square that OverlayImage's
+            // coordinates are given in (it scales them down for 200-pixel icons) and centred.
             if (dest == null)
             {
                 //Not found, overlay on a default size
                 overlay = new Bitmap(imgSource.Width, imgSource.Height);
                 int w = imgSource.Width;
                 int h = imgSource.Height;
-                int s = Properties.Settings.Default.UserDefautIconSize;
+                int s = 300;
                 double r = 0;
                 // r is the ratio of the longer side to the target size, so the longer side becomes
-                // exactly s. Example: 400x200 with s = 200 gives r = 2, a 200x100 image placed at
-                // (0, 50).
+                // exactly s. Example: 400x200 gives r = 4/3, a 300x150 image placed at (0, 75),
+                // drawn as 200x100 at (0, 50) on a 200-pixel icon.
                 if (w >= h)
                 {
                     r = ((double)w / s);
