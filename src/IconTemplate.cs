@@ -82,6 +82,7 @@ namespace Dune_Explorer_2
                 dest = ImageTools.OverlayImage(imgSource, overlay, (s - (int)(w / r)) / 2, (s - (int)(h / r)) / 2, (int)(w / r), (int)(h / r));
             }
 
+            overlay.Dispose();
             return dest;
         }
     }

@@ -88,6 +88,7 @@ namespace Dune_Explorer_2
 
             g.DrawImage(imgPochette, intX, intY, intL, intH);
             g.DrawImage(imgTemplate, 0, 0, width, height);
+            g.Dispose();
 
             return b;
         }
@@ -144,6 +145,7 @@ namespace Dune_Explorer_2
             {
                 AAI.SaveAAI(dstBitmap, sFile);
             }
+            dstBitmap.Dispose();
         }
 
         public static void SaveImage(Image img, string sFile)

@@ -168,6 +168,7 @@ namespace Dune_Explorer_2
                 // The custom background is stretched to the full canvas, so it covers the fan art
                 // except where the image itself is transparent.
                 graphicsStill.DrawImage(imgCustomBackground, 0, 0, 1920, 1080);
+                imgCustomBackground.Dispose();
             }
 
             // The rectangles only appear when there is synopsis data, because they sit behind text
@@ -533,8 +534,13 @@ namespace Dune_Explorer_2
                     Path.Combine(Application.StartupPath, Properties.Settings.Default.SynopsisTemplateFolder),
                     template.foregroundCustomImage.imageFilename));
                 graphicsStill.DrawImage(imgCustomForeground, 0, 0, 1920, 1080);
+                imgCustomForeground.Dispose();
             }
 
+            if (bitJacketDistortion != null) bitJacketDistortion.Dispose();
+            if (bitReflexDistortion != null) bitReflexDistortion.Dispose();
+            if (bitBackgroundDistortion != null) bitBackgroundDistortion.Dispose();
+            graphicsStill.Dispose();
             return stillMaster;
         }
     }
