@@ -72,7 +72,7 @@ namespace Dune_Explorer_2.Tests
             {
                 Set("IconsTemplateXML", "Missing.xml");
                 Call(form, "LoadTemplates");
-                Assert.Equal(1, Field<ToolStripComboBox>(form, "tscboTemplateIcon").Items.Count);
+                Assert.Single(Field<ToolStripComboBox>(form, "tscboTemplateIcon").Items);
                 Assert.Equal("Classic", Field<ToolStripComboBox>(form, "tscboTemplateSynopsis").SelectedItem);
             }
         }
