@@ -39,6 +39,16 @@ namespace Dune_Explorer_2
             return btmToLoad;
         }
 
+        /// <summary>
+        /// Downloads the whole picture at that address and closes the answer; the image reads from
+        /// its own copy of the bytes.
+        /// </summary>
+        public static Image DownloadImage(string strUrl)
+        {
+            using (System.Net.WebClient client = new System.Net.WebClient())
+                return Image.FromStream(new System.IO.MemoryStream(client.DownloadData(strUrl)));
+        }
+
         public static Image DuplicateImage(Image imgToDuplicate)
         {
             Bitmap img = new Bitmap(imgToDuplicate.Width, imgToDuplicate.Height);

@@ -188,7 +188,7 @@ namespace Dune_Explorer_2
                                 {
                                     // The downloaded cover is kept in imgIcon and used again for
                                     // the synopsis render and the saved copies below.
-                                    imgIcon = Image.FromStream(new MemoryStream(new System.Net.WebClient().DownloadData(movieInfoO.CoverLinkFront[0])));
+                                    imgIcon = ImageTools.DownloadImage(movieInfoO.CoverLinkFront[0]);
                                 }
 
                                 if (imgIcon != null)
@@ -319,7 +319,7 @@ namespace Dune_Explorer_2
                             {
                                 if (!string.IsNullOrEmpty(movieInfoO.BackgroundLinkFront[0]))
                                 {
-                                    imgBackground = Image.FromStream(new MemoryStream(new System.Net.WebClient().DownloadData(movieInfoO.BackgroundLinkFront[0])));
+                                    imgBackground = ImageTools.DownloadImage(movieInfoO.BackgroundLinkFront[0]);
                                 }
                             }
                         }

@@ -74,7 +74,7 @@ namespace Dune_Explorer_2
                     {
                         // A failed download or an unreadable image leaves imgTemp null, so that
                         // entry is skipped.
-                        imgTemp = Image.FromStream(new MemoryStream(new WebClient().DownloadData(lstImages[i])));
+                        imgTemp = ImageTools.DownloadImage(lstImages[i]);
                     }
                     catch (Exception)
                     { }

@@ -2438,7 +2438,7 @@ namespace Dune_Explorer_2
                     {
                         if (!String.IsNullOrEmpty(movInfo.CoverLinkFront[0]))
                         {
-                            tmpIcon = System.Drawing.Image.FromStream(new MemoryStream(new System.Net.WebClient().DownloadData((movInfo.CoverLinkFront[0]).ToString())));
+                            tmpIcon = ImageTools.DownloadImage((movInfo.CoverLinkFront[0]).ToString());
                         }
                     }
                 }
@@ -2466,7 +2466,7 @@ namespace Dune_Explorer_2
                             // With exactly one cover, it is downloaded a second time into a
                             // separate image rather than shared with tmpIcon, so the icon and the
                             // jacket can each be disposed on their own.
-                            tmpJacket = System.Drawing.Image.FromStream(new MemoryStream(new System.Net.WebClient().DownloadData((movInfo.CoverLinkFront[0]).ToString())));
+                            tmpJacket = ImageTools.DownloadImage((movInfo.CoverLinkFront[0]).ToString());
                         }
                     }
                     else
@@ -2487,7 +2487,7 @@ namespace Dune_Explorer_2
                     {
                         if (!String.IsNullOrEmpty(movInfo.BackgroundLinkFront[0]))
                         {
-                            tmpBackground = System.Drawing.Image.FromStream(new MemoryStream(new System.Net.WebClient().DownloadData((movInfo.BackgroundLinkFront[0]).ToString())));
+                            tmpBackground = ImageTools.DownloadImage((movInfo.BackgroundLinkFront[0]).ToString());
                         }
                     }
                     else
